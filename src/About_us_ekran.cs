@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Zvuci;
-using Komunikacija;
+using static Zvuci;
+using static Komunikacija;
 
 /// <summary>
 /// "About us" screen: it takes a full-screen slot in TopInterfejs and handles exit, back,

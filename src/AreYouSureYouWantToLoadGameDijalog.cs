@@ -1,5 +1,5 @@
 using UnityEngine;
-using Zvuci;
+using static Zvuci;
 ///<summary>
 ///Skripta koja se koristi u ekranu kada se vraca iz menija u igru.
 ///<para>Redom:</para>

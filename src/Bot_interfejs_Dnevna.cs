@@ -1,5 +1,5 @@
 using UnityEngine;
-using Komunikacija;
+using static Komunikacija;
 
 public class Bot_interfejs_Dnevna : MonoBehaviour
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Komunikacija;
+using static Komunikacija;
 
 /// <summary>
 /// Opens this TextMesh's text as a link, or as a mail address when mailto is set, when press and

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Zvuci;
+using static Zvuci;
 
 /// <summary>
 /// Credits screen: same press-release handling as the "about us" screen, reached from it and

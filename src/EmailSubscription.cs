@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System;
 using System.Text.RegularExpressions;
 using UnityEngine.SceneManagement;
-using Komunikacija;
+using static Komunikacija;
 
 /// <summary>
 /// Subscription screen: checks name and e-mail, posts them with language and game title, and on

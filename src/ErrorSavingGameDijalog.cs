@@ -1,5 +1,5 @@
 using UnityEngine;
-using Zvuci;
+using static Zvuci;
 ///<summary>
 ///Skripta koja se koristi za ekran za dijalog kada se nije sacuvala igra
 ///</summary>

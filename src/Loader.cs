@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Komunikacija;
+using static Komunikacija;
 
 /// <summary>
 /// Loads scene 1 in portrait with audio muted, stretching the bar as loading advances.

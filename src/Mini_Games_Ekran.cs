@@ -1,6 +1,6 @@
-using Komunikacija;
+using static Komunikacija;
 using UnityEngine;
-using Zvuci;
+using static Zvuci;
 
 /// <summary>
 /// Full-screen mini-games menu; it opens in OnEnable, closes by deactivating itself, and starts
@@ -10,7 +10,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 {
 	private void OnEnable()
 	{
-		Zvuci.Zvuci.mZvuci.MutirajZvukeBolestanPospanGladanSpava();
+		Zvuci.mZvuci.MutirajZvukeBolestanPospanGladanSpava();
 		this.TopInterfejs.GetComponent<TopInterfejs>().Aktiviran_Full_Screen_Ekran(3);
 		this.TopInterfejs.GetComponent<TopInterfejs>().Deaktiviraj_Speech_I_Think_Bubbles();
 		this.Spusti_Tablu();
@@ -58,7 +58,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			// the button cancels the close.
 			if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit) && hit.transform == this.temp_transform && hit.transform == this.Polje_exit)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				this.Close_this_ekran();
 			}
 		}
@@ -103,7 +103,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 1)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Flappy");
 				Sistem.LoadujMiniGamesReklamu();
 				// This flag is set before LoadLevel because loading the scene unloads this menu.
@@ -114,7 +114,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 2)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Food Drop");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -122,7 +122,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 3)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Watch Out");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -130,7 +130,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 4)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Spikes");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -138,7 +138,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 5)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Jump");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -146,7 +146,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 6)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Mastermind");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -154,7 +154,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 7)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - X-O");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -162,7 +162,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 8)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Jelly Smash");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -170,7 +170,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 			}
 			if (indeks_dugmeta == 9)
 			{
-				Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+				Zvuci.mZvuci.Pusti_Zvuk_8_();
 				Sistem.Eventi("MINI GAMES - START - Bubble Shoot");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
@@ -186,25 +186,25 @@ public class Mini_Games_Ekran : MonoBehaviour
 		// is tired.
 		if (indeks_dugmeta == 11)
 		{
-			Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+			Zvuci.mZvuci.Pusti_Zvuk_8_();
 			Sistem.Eventi("MINI GAMES - Pregnant Emma");
 			Sistem.OtvoriIgru("market://details?id=com.example.relatedgame.one");
 		}
 		if (indeks_dugmeta == 12)
 		{
-			Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+			Zvuci.mZvuci.Pusti_Zvuk_8_();
 			Sistem.Eventi("MINI GAMES - Masha The Dog");
 			Sistem.OtvoriIgru("market://details?id=com.example.relatedgame.two");
 		}
 		if (indeks_dugmeta == 13)
 		{
-			Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+			Zvuci.mZvuci.Pusti_Zvuk_8_();
 			Sistem.Eventi("MINI GAMES - My Talking Emma");
 			Sistem.OtvoriIgru("market://details?id=com.example.relatedgame.three");
 		}
 		if (indeks_dugmeta == 14)
 		{
-			Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+			Zvuci.mZvuci.Pusti_Zvuk_8_();
 			Sistem.Eventi("MINI GAMES - My Virtual Tooth");
 			Sistem.OtvoriIgru("market://details?id=com.example.relatedgame.four");
 		}

@@ -91,14 +91,14 @@ public class OverwriteSavedGameDijalog: MonoBehaviour
                 {
                     if (hit.transform == Dugme_Quit)
                     {
-                        Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();
 
                         Close_this_ekran();
 
                     }
                     if (hit.transform == Dugme_Yes)
                     {
-                        Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();                        
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();                        
 
                         // Sent before closing, while this dialog is still active. SaveGameEkran
                         // must have a component with an OverWriteThisGame method.
@@ -108,7 +108,7 @@ public class OverwriteSavedGameDijalog: MonoBehaviour
                     }
                     if(hit.transform == Dugme_No)
                     {
-                        Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();                          
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();                          
                         Close_this_ekran();
                     }
                 }

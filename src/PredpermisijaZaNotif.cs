@@ -1,6 +1,6 @@
 using UnityEngine;
-using Komunikacija;
-using Zvuci;
+using static Komunikacija;
+using static Zvuci;
 
 /// <summary>
 /// Explains why notifications are wanted before the system permission prompt appears.
@@ -75,13 +75,13 @@ public class PredpermisijaZaNotif : MonoBehaviour
                 {
                     if (hit.transform == dugme_close)
                     {
-                        Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();
 
                         Close();
                     }
                     if (hit.transform == dugme_ok)
                     {
-                        Zvuci.Zvuci.mZvuci.Pusti_Zvuk_8_();
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();
 
                         // Reports that the player has seen this explanation, before the dialog
                         // closes.

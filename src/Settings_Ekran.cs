@@ -1,6 +1,6 @@
 using UnityEngine;
-using Zvuci;
-using Komunikacija;
+using static Zvuci;
+using static Komunikacija;
 
 public class Settings_Ekran : MonoBehaviour
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using Leveli;
-using Zvuci;
-using Komunikacija;
+using static Zvuci;
+using static Komunikacija;
 
 public class Shop_Ekran : MonoBehaviour
 {

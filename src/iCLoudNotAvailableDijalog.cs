@@ -1,5 +1,5 @@
 using UnityEngine;
-using Zvuci;
+using static Zvuci;
 /// <summary>
 /// Skrpita za ha pise da nije dostupan ucim.
 /// <para>Redom:</para>

@@ -1,0 +1,67 @@
+// The start: loads scene 0 and runs the player loop, driven by typed lines (standard input, or a file named as the first argument).
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	const float Frejm = 1f / 30f;
+
+	public static void Main(string[] args)
+	{
+		TextReader ulaz = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+		Pozornica.Registruj();
+		Engine.UcitajScenu(0);
+		Cekaj(Frejm);
+		string linija;
+		while (!Engine.Zavrseno && (linija = ulaz.ReadLine()) != null)
+			if (!Izvrsi(linija.Trim())) break;
+	}
+
+	public static void Cekaj(float sekunde)
+	{
+		for (float t = 0; t < sekunde && !Engine.Zavrseno; t += Frejm) Engine.Korak(Frejm);
+	}
+
+	/// <summary>Press and release on the active object of that name, as a tap on it.</summary>
+	public static bool Klik(string ime)
+	{
+		GameObject g = GameObject.Find(ime);
+		if (g == null) { Console.WriteLine("no active object " + ime); return false; }
+		Vector3 tacka = Camera.main.WorldToScreenPoint(g.transform.position);
+		Engine.Pokazivac = g;
+		Input.Pritisak(true, tacka);
+		Engine.Korak(Frejm);
+		Engine.Pokazivac = g;
+		Input.Pritisak(false, tacka);
+		Engine.Korak(Frejm);
+		Engine.Pokazivac = null;
+		return true;
+	}
+
+	/// <summary>One typed line; false for quit.</summary>
+	public static bool Izvrsi(string linija)
+	{
+		string[] d = linija.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+		if (d.Length == 0) return true;
+		switch (d[0])
+		{
+			case "click": Klik(linija.Substring(6).Trim()); break;
+			case "back": Input.Taster(KeyCode.Escape); Engine.Korak(Frejm); break;
+			case "wait": Cekaj(float.Parse(d[1], System.Globalization.CultureInfo.InvariantCulture)); break;
+			case "pause": Engine.PosaljiSvima("OnApplicationPause", true); Engine.Korak(Frejm); break;
+			case "resume": Engine.PosaljiSvima("OnApplicationPause", false); Engine.Korak(Frejm); break;
+			case "native":
+				GameObject g = GameObject.Find(d[1]);
+				if (g == null) Console.WriteLine("no active object " + d[1]);
+				else g.SendMessage(d[2], d.Length > 3 ? d[3] : "");
+				Engine.Korak(Frejm);
+				break;
+			case "prefs": foreach (var p in PlayerPrefs.Sve()) Console.WriteLine(p.Key + " = " + p.Value); break;
+			case "quit": Engine.PosaljiSvima("OnApplicationQuit"); return false;
+			default: Console.WriteLine("unknown line: " + linija); break;
+		}
+		return true;
+	}
+}
