@@ -53,9 +53,7 @@ public static class Program
 			case "pause": Engine.PosaljiSvima("OnApplicationPause", true); Engine.Korak(Frejm); break;
 			case "resume": Engine.PosaljiSvima("OnApplicationPause", false); Engine.Korak(Frejm); break;
 			case "native":
-				GameObject g = GameObject.Find(d[1]);
-				if (g == null) Console.WriteLine("no active object " + d[1]);
-				else g.SendMessage(d[2], d.Length > 3 ? d[3] : "");
+				Engine.NativnaPoruka(d[1], d[2], d.Length > 3 ? d[3] : "");
 				Engine.Korak(Frejm);
 				break;
 			case "prefs": foreach (var p in PlayerPrefs.Sve()) Console.WriteLine(p.Key + " = " + p.Value); break;

@@ -51,8 +51,8 @@ public class Tutorial_main : MonoBehaviour
     public GameObject []aktivni_dugmici; //strelica iznad dugmeta
 
     /// <summary>
-    /// Marks the tutorial finished and hands over to the game; a replayed tutorial (flag 1) is
-    /// stamped 2, any other value is reset to 0.
+    /// Marks the tutorial finished and hands over to the game; a replayed tutorial (flag 100, set
+    /// by Start) is stamped 2, any other value is reset to 0.
     /// </summary>
     void Skip()
     {
@@ -60,7 +60,7 @@ public class Tutorial_main : MonoBehaviour
 
         PlayerPrefs.SetInt("tutorial_upravo_zavrsen", 1);
 
-        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) == 1)
+        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) == 100)
             PlayerPrefs.SetInt("reaktiviran_tutorial", 2);
         else
             PlayerPrefs.SetInt("reaktiviran_tutorial", 0);
@@ -215,8 +215,8 @@ public class Tutorial_main : MonoBehaviour
     }
    
     /// <summary>
-    /// Not called from this file; the name suggests it is invoked by message from the feeding
-    /// logic. Only step 2 advances, so feeding again later does nothing beyond hiding the hands.
+    /// Called when the kitchen's bottom bar is tapped. Only step 2 advances, so feeding again
+    /// later does nothing beyond hiding the hands.
     /// </summary>
     void Nahranio()
     {
@@ -507,7 +507,7 @@ public class Tutorial_main : MonoBehaviour
 
         // A replay only stamps the flag 2 and leaves the completion flags as they are; a first run
         // sends the end event and marks the tutorial finished.
-        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) == 1)
+        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) == 100)
         {
             PlayerPrefs.SetInt("reaktiviran_tutorial", 2);
         }
@@ -579,6 +579,11 @@ public class Tutorial_main : MonoBehaviour
                 {
                     temp_transform = skip_dugme;
                 }
+                if (hit.transform == Kuhinja_Bottom_interfejs.transform || hit.transform == Zdravlje_Soba_Bottom_interfejs.transform
+                    || hit.transform == Dnevna_Soba_Bottom_interfejs.transform || hit.transform == Spavaca_Soba_Bottom_interfejs.transform)
+                {
+                    temp_transform = hit.transform;
+                }
             }
         }
 
@@ -632,6 +637,20 @@ public class Tutorial_main : MonoBehaviour
                             Komunikacija.Sistem.Eventi("Skip_Tutorial");
 
                         Skip();
+                    }
+                    // The player's action in each tutorial room: feed, clean, play, and the light switch to sleep and wake.
+                    if (hit.transform == Kuhinja_Bottom_interfejs.transform)
+                        Nahranio();
+                    if (hit.transform == Zdravlje_Soba_Bottom_interfejs.transform)
+                        Ocistio_Ga();
+                    if (hit.transform == Dnevna_Soba_Bottom_interfejs.transform)
+                        Poigrao_se();
+                    if (hit.transform == Spavaca_Soba_Bottom_interfejs.transform)
+                    {
+                        if (odspavao)
+                            Budjenje();
+                        else
+                            Spavanjac();
                     }
                 }
 

@@ -78,6 +78,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> zaStart = new List<MonoBehaviour>();
 		static readonly List<Coroutine> rutine = new List<Coroutine>();
 		internal static readonly List<Poziv> pozivi = new List<Poziv>();
+		static readonly List<Action> zaSledeciFrejm = new List<Action>();
 		static readonly List<KeyValuePair<Object, float>> zaUnistenje = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<int, Action> scene = new Dictionary<int, Action>();
 		static int gradnja;
@@ -101,8 +102,8 @@ namespace UnityEngine
 		/// <summary>Drops everything (a new run of the program, for tests).</summary>
 		public static void Resetuj()
 		{
-			foreach (GameObject g in objekti.ToList()) g.unisten = true;
-			objekti.Clear(); skripte.Clear(); zaStart.Clear(); rutine.Clear(); pozivi.Clear(); zaUnistenje.Clear(); scene.Clear(); SvudaPrisutni.Clear(); Izuzeci.Clear();
+			foreach (GameObject g in objekti.ToList()) { g.unisten = true; foreach (Component c in g.komponente) c.unisten = true; }
+			objekti.Clear(); skripte.Clear(); zaSledeciFrejm.Clear(); zaStart.Clear(); rutine.Clear(); pozivi.Clear(); zaUnistenje.Clear(); scene.Clear(); SvudaPrisutni.Clear(); Izuzeci.Clear();
 			sledecaScena = null; sledecaOperacija = null; Pokazivac = null; Frejm = 0; TekucaScena = 0;
 			Time.Resetuj(); Input.Ocisti(); Input.mousePosition = Vector3.zero;
 			SceneManager.sceneLoaded = null;
@@ -310,12 +311,24 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Delivers a message from the native side to an object, as UnitySendMessage does, at the start of the next frame.</summary>
+		public static void NativnaPoruka(string objekat, string metod, string arg)
+		{
+			zaSledeciFrejm.Add(() =>
+			{
+				GameObject g = GameObject.Find(objekat);
+				if (g == null) Debug.LogError("UnitySendMessage: object " + objekat + " not found");
+				else g.SendMessage(metod, arg);
+			});
+		}
+
 		// ---------------- the frame ----------------
 		/// <summary>One frame of the player loop, <paramref name="dt"/> seconds long.</summary>
 		public static void Korak(float dt)
 		{
 			Frejm++;
 			Time.Pomeri(dt);
+			foreach (Action a in zaSledeciFrejm.ToList()) { zaSledeciFrejm.Remove(a); a(); }
 			foreach (MonoBehaviour mb in zaStart.ToList())
 			{
 				zaStart.Remove(mb);

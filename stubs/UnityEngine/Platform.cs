@@ -18,7 +18,16 @@ namespace UnityEngine
 		/// <summary>Every call that reached the Android side, in order, as printed.</summary>
 		public static readonly List<string> Pozivi = new List<string>();
 		static void Zapisi(string linija) { Pozivi.Add(linija); Console.WriteLine("Android: " + linija); }
-		public void Call(string metod, params object[] args) { Zapisi(metod + "(" + Argumenti(args) + ")"); }
+		/// <summary>What the activity answers to a call: this device has not granted the microphone, so once Unity is up it says so.</summary>
+		static readonly Dictionary<string, string[]> odgovori = new Dictionary<string, string[]>
+		{
+			{ "UpaljenUnity", new[] { "Komunikacija", "NemaPermisiju", "microphone" } },
+		};
+		public void Call(string metod, params object[] args)
+		{
+			Zapisi(metod + "(" + Argumenti(args) + ")");
+			if (odgovori.TryGetValue(metod, out string[] o)) Engine.NativnaPoruka(o[0], o[1], o[2]);
+		}
 		public T Call<T>(string metod, params object[] args)
 		{
 			Zapisi(metod + "(" + Argumenti(args) + ")");
