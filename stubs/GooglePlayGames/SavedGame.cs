@@ -128,14 +128,19 @@ namespace GooglePlayGames.BasicApi.SavedGame
 		}
 
 		/// <summary>
-		/// No UI: the most recently modified game is selected; with none, the player backs out.
+		/// No UI: where it may create one, the player takes a new slot (no name yet); else the most recently
+		/// modified game is selected, and with none the player backs out.
 		/// </summary>
 		public void ShowSelectSavedGameUI(string uiTitle, uint maxDisplayedSavedGames, bool showCreateSaveUI, bool showDeleteSaveUI, Action<SelectUIStatus, ISavedGameMetadata> callback)
 		{
 			List<ISavedGameMetadata> igre = Sve();
 			igre.Sort((a, b) => b.LastModifiedTimestamp.CompareTo(a.LastModifiedTimestamp));
 			Debug.Log("PlayGames \"" + uiTitle + "\": " + igre.Count + " saved games");
-			if (igre.Count > 0)
+			if (showCreateSaveUI)
+			{
+				callback(SelectUIStatus.SavedGameSelected, new Metapodaci { Filename = string.Empty, Description = string.Empty });
+			}
+			else if (igre.Count > 0)
 			{
 				callback(SelectUIStatus.SavedGameSelected, igre[0]);
 			}
