@@ -9,7 +9,11 @@ public static class Pozornica
 	{
 		Engine.SvudaPrisutni.Add(typeof(Skriptica_za_tablu));
 		Engine.RegistrujScenu(0, Scena0);
-		Engine.RegistrujScenu(1, Servisi);
+		Engine.RegistrujScenu(1, Scena1.Gradi);
+		Engine.RegistrujScenu(4, MiniIgre.WatchOut);
+		Engine.RegistrujScenu(7, MiniIgre.Mastermind);
+		Engine.RegistrujScenu(9, MiniIgre.Zombiji);
+		foreach (int i in new[] { 2, 3, 5, 6, 8, 10 }) Engine.RegistrujScenu(i, () => { });
 	}
 
 	/// <summary>An object under a parent (or at the root), active or not, carrying the scripts.</summary>

@@ -40,6 +40,20 @@ public static class Program
 		return true;
 	}
 
+	static GameObject Nadji(string ime)
+	{
+		GameObject g = GameObject.Find(ime);
+		if (g == null) Console.WriteLine("no active object " + ime);
+		return g;
+	}
+
+	static void Dodir(GameObject a, GameObject b)
+	{
+		if (a == null || b == null) return;
+		a.SendMessage("OnTriggerEnter", b.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+		b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+	}
+
 	/// <summary>One typed line; false for quit.</summary>
 	public static bool Izvrsi(string linija)
 	{
@@ -56,6 +70,10 @@ public static class Program
 				Engine.NativnaPoruka(d[1], d[2], d.Length > 3 ? d[3] : "");
 				Engine.Korak(Frejm);
 				break;
+			// touch A B: the engine reports a contact of two objects, each gets OnTriggerEnter with the other's collider.
+			case "touch": Dodir(Nadji(d[1]), Nadji(d[2])); Engine.Korak(Frejm); break;
+			// message OBJECT METHOD: an animation event on the object (ZavrshioSkok.Hop at the end of a jump).
+			case "message": Nadji(d[1])?.SendMessage(d[2]); Engine.Korak(Frejm); break;
 			case "prefs": foreach (var p in PlayerPrefs.Sve()) Console.WriteLine(p.Key + " = " + p.Value); break;
 			case "quit": Engine.PosaljiSvima("OnApplicationQuit"); return false;
 			default: Console.WriteLine("unknown line: " + linija); break;

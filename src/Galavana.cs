@@ -289,7 +289,7 @@ public class Galavana : MonoBehaviour {
 
 		// Coins per win grow with the total win count: 2 for the first, up to 15 from the 14th on;
 		// DoubleCoins doubles them. The first-ever win takes the else branch, which adds 2 (or 4
-		// when doubled) and does not set the coin text.
+		// when doubled).
 		if (PlayerPrefs.HasKey("pobede")){
 			Debug.Log ("JEBEM LI TI SVE KOSKU I MAJKU I SUNCE");
 			int pobede = PlayerPrefs.GetInt ("pobede");
@@ -354,6 +354,7 @@ public class Galavana : MonoBehaviour {
 			PlayerPrefs.SetInt ("dodati_novcici_", dodati_novcici);
 		} else {
 			PlayerPrefs.SetInt ("pobede", 1);
+			dobijeni_novcici_won.text = "2";
 			int dodati_novcici = PlayerPrefs.GetInt ("dodati_novcici_", 0);
 			if (Podesavanja.DoubleCoins) {
 				dodati_novcici = dodati_novcici + 4;
@@ -375,6 +376,7 @@ public class Galavana : MonoBehaviour {
 	
 		if (highscore < poeni) {
 			HighScoreText.text = poeni.ToString ();
+			PlayerPrefs.SetInt ("high", poeni);
 			GameObject.Find ("Komunikacija").SendMessage ("SkorZaMastermind", poeni);
 		}
 		else {
@@ -433,9 +435,9 @@ public class Galavana : MonoBehaviour {
             {
                 int vremebonus = 0;
                 int vreme = 0;
-                vreme = (int)Time.timeSinceLevelLoad;
-                // Time bonus falls with the square of whole seconds since load: 10 s gives
-                // 10000/100 = 100, and 100 s gives 1.
+                vreme = Mathf.Max((int)Time.timeSinceLevelLoad, 1);
+                // Time bonus falls with the square of whole seconds since load (the first second
+                // counts as 1): 10 s gives 10000/100 = 100, and 100 s gives 1.
                 vremebonus = 10000 / (vreme * vreme);
                 // Fewer rows used earn more base points: 200 for the first row, down to 10 for the
                 // eighth.

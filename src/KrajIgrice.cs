@@ -19,8 +19,10 @@ public class KrajIgrice : MonoBehaviour {
 	{
         ProveriDoubleCoins();
 		Time.timeScale=1;
-		// Play count is stored per scene index.
-		int br = PlayerPrefs.GetInt("odigrana_partija_igre_" + Application.loadedLevel,0);
+		// Each game over counts one play: per scene index, and in "odigrana_partija" until the return to the pet.
+		int br = PlayerPrefs.GetInt("odigrana_partija_igre_" + Application.loadedLevel,0) + 1;
+		PlayerPrefs.SetInt("odigrana_partija_igre_" + Application.loadedLevel, br);
+		PlayerPrefs.SetInt("odigrana_partija", PlayerPrefs.GetInt("odigrana_partija", 0) + 1);
 		
 		string nazivIgrice = string.Empty;
 		if( Application.loadedLevel == 2 )
@@ -185,8 +187,8 @@ public class KrajIgrice : MonoBehaviour {
 							Komunikacija.Sistem.Reklame("KrajMiniIgrice" + KojaIgrica );
 
 						KlikZvuk.Play();
-						// Game 6 keeps static state that must be reset before the scene reloads.
-						if( KojaIgrica == 6 )
+						// Game 7 (the zombie game, glavnaKontrola) keeps static state that must be reset before the scene reloads.
+						if( KojaIgrica == 7 )
 						{
 							glavnaKontrola.aktivanKrajEkran = false;
 							glavnaKontrola.restartujem = true;

@@ -150,6 +150,7 @@ public class Mini_Games_Ekran : MonoBehaviour
 				Sistem.Eventi("MINI GAMES - START - Mastermind");
 				Sistem.LoadujMiniGamesReklamu();
 				EnergyKontroler.poceoMiniIgricu = true;
+				PocetniMastermind.IzMastermind = false;
 				Application.LoadLevel(7);
 			}
 			if (indeks_dugmeta == 7)

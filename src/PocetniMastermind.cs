@@ -22,8 +22,8 @@ public class PocetniMastermind : MonoBehaviour {
 			Master.SetActive(true);
 			gameObject.SetActive(false);
 		}
-        // Set after the first Start, so a later load of this scene skips the menu and goes
-        // straight to the game.
+        // Set after the first Start, so a reload of this scene skips the menu and goes
+        // straight to the game; the mini-games menu clears it to show the menu again.
         IzMastermind = true;
     }
 	

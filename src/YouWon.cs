@@ -16,6 +16,7 @@ public class YouWon : MonoBehaviour {
 
 	// Use this for initialization
 	void OnEnable () {
+		PlayerPrefs.SetInt ("odigrana_partija", PlayerPrefs.GetInt ("odigrana_partija", 0) + 1);
 		if (PlayerPrefs.GetInt ("inapp") != 1) {
 			StartCoroutine("Reklame2", "na you won");
 		}

@@ -82,6 +82,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> zaUnistenje = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<int, Action> scene = new Dictionary<int, Action>();
 		static int gradnja;
+		internal static bool uSceni;
 		static int? sledecaScena;
 		static AsyncOperation sledecaOperacija;
 
@@ -126,7 +127,7 @@ namespace UnityEngine
 		{
 			if (mb.probudjen || mb.unisten) return;
 			mb.probudjen = true;
-			Povezi(mb);
+			Povezi(mb, mb.gameObject, mb.gameObject.izScene, 0);
 			Javi(mb, "Awake");
 			if (mb.enabled && mb.gameObject.activeInHierarchy && !mb.unisten) Ukljuci(mb);
 		}
@@ -170,16 +171,15 @@ namespace UnityEngine
 		internal static void Unisti(Object o)
 		{
 			if (o.unisten) return;
+			if (o is Transform t) o = t.gameObject;
 			if (o is GameObject g)
 			{
-				foreach (Transform d in g.transform.deca.ToList()) Unisti(d.gameObject);
-				foreach (Component c in g.komponente.ToList()) UnistiDeo(c);
-				g.unisten = true;
-				if (g.transform.parent != null) g.transform.parent.deca.Remove(g.transform);
-				objekti.Remove(g);
-				if (Pokazivac == g) Pokazivac = null;
+				// The scripts hear OnDisable and OnDestroy while the hierarchy still stands, as in Unity.
+				List<Transform> stablo = g.transform.Potomci(true).ToList();
+				foreach (Transform d in stablo) foreach (Component c in d.gameObject.komponente.ToList()) UnistiDeo(c);
+				foreach (Transform d in stablo) { d.gameObject.unisten = true; d.unisten = true; objekti.Remove(d.gameObject); if (Pokazivac == d.gameObject) Pokazivac = null; }
+				if (!ReferenceEquals(g.transform.parent, null)) g.transform.parent.deca.Remove(g.transform);
 			}
-			else if (o is Transform t) Unisti(t.gameObject);
 			else if (o is Component c) { UnistiDeo(c); c.gameObject.komponente.Remove(c); }
 			else o.unisten = true;
 		}
@@ -192,7 +192,7 @@ namespace UnityEngine
 				skripte.Remove(mb); zaStart.Remove(mb);
 				pozivi.RemoveAll(p => p.vlasnik == mb);
 			}
-			c.unisten = true;
+			if (!(c is Transform)) c.unisten = true;
 		}
 
 		// ---------------- messages ----------------
@@ -369,9 +369,9 @@ namespace UnityEngine
 			TekucaScena = indeks;
 			Time.timeSinceLevelLoad = 0;
 			int pre = objekti.Count;
-			gradnja++;
+			gradnja++; uSceni = true;
 			try { if (scene.TryGetValue(indeks, out Action gradi)) gradi(); else Debug.LogError("Scene " + indeks + " couldn't be loaded because it has not been added to the build settings"); }
-			finally { gradnja--; }
+			finally { gradnja--; uSceni = false; }
 			if (Camera.main == null) new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
 			List<GameObject> novi = objekti.Skip(pre).ToList();
 			foreach (GameObject g in novi) foreach (MonoBehaviour mb in g.komponente.OfType<MonoBehaviour>().ToList()) if (!mb.probudjen && g.activeInHierarchy) Probudi(mb);
@@ -383,23 +383,24 @@ namespace UnityEngine
 		static readonly Type[] sredstva = { typeof(Material), typeof(Font), typeof(AudioClip), typeof(Sprite), typeof(Texture2D), typeof(Texture), typeof(TextAsset), typeof(AnimationClip) };
 		static bool IzProjekta(Type t) { return t.Namespace == null || !t.Namespace.StartsWith("UnityEngine"); }
 
-		/// <summary>Fills the references that a scene would have wired and that are still empty.</summary>
-		static void Povezi(object vlasnik, GameObject go = null, int dubina = 0)
+		/// <summary>Fills the references that a scene would have wired and that are still empty; a script added at run time
+		/// gets only what Unity's serializer gives it: empty strings, arrays, lists and serializable classes.</summary>
+		static void Povezi(object vlasnik, GameObject go, bool scena, int dubina)
 		{
-			go = go ?? (vlasnik as Component)?.gameObject;
 			for (Type tip = vlasnik.GetType(); tip != null && tip != typeof(MonoBehaviour) && tip != typeof(object); tip = tip.BaseType)
 				foreach (FieldInfo f in tip.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(vlasnik) != null) continue;
-					object vrednost = Prazno(f.FieldType, f.Name, go, dubina);
+					object vrednost = Prazno(f.FieldType, f.Name, go, scena, dubina);
 					if (vrednost != null) f.SetValue(vlasnik, vrednost);
 				}
 		}
-		static object Prazno(Type t, string ime, GameObject go, int dubina)
+		static object Prazno(Type t, string ime, GameObject go, bool scena, int dubina)
 		{
 			if (t == typeof(string)) return "";
 			if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
+			if (!scena && typeof(Object).IsAssignableFrom(t)) return null;
 			if (sredstva.Contains(t) || t == typeof(Gradient) || t == typeof(AnimationCurve)) { object s = Activator.CreateInstance(t); if (s is Object o) o.name = ime; return s; }
 			if (t == typeof(GameObject) || t == typeof(Transform))
 			{
@@ -416,7 +417,7 @@ namespace UnityEngine
 			if (dubina < 3 && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
 			{
 				object o = Activator.CreateInstance(t);
-				Povezi(o, go, dubina + 1);
+				Povezi(o, go, scena, dubina + 1);
 				return o;
 			}
 			return null;

@@ -76,6 +76,7 @@ namespace UnityEngine
 		internal readonly List<Component> komponente = new List<Component>();
 		internal bool aktivan = true, trajan;
 		internal int scena;
+		internal bool izScene = Engine.uSceni;
 		public string tag = "Untagged";
 		public int layer;
 
@@ -234,9 +235,9 @@ namespace UnityEngine
 		{
 			Vector3 poz = position; Quaternion rot = rotation;
 			bool bio = go.activeInHierarchy;
-			if (roditelj != null) roditelj.deca.Remove(this);
+			if (!ReferenceEquals(roditelj, null)) roditelj.deca.Remove(this);
 			roditelj = p;
-			if (p != null) { p.deca.Add(this); go.scena = p.go.scena; go.trajan = false; }
+			if (!ReferenceEquals(p, null)) { p.deca.Add(this); go.scena = p.go.scena; go.trajan = false; }
 			if (worldPositionStays) { position = poz; rotation = rot; }
 			if (bio != go.activeInHierarchy) Engine.PromenjenaAktivnost(go, !bio);
 		}

@@ -120,7 +120,7 @@ namespace UnityEngine
 		{
 			Texture2D t = new Texture2D(Screen.width * uvecanje, Screen.height * uvecanje);
 			t.ReadPixels(new Rect(0, 0, t.width, t.height), 0, 0);
-			File.WriteAllBytes(Path.Combine(Application.persistentDataPath, putanja), t.EncodeToPNG());
+			File.WriteAllBytes(Path.Combine(Application.persistentDataPath, putanja.TrimStart('/')), t.EncodeToPNG());
 		}
 	}
 
