@@ -17,6 +17,7 @@ public static class Program
 		string linija;
 		while (!Engine.Zavrseno && (linija = ulaz.ReadLine()) != null)
 			if (!Izvrsi(linija.Trim())) break;
+		PlayerPrefs.Save();
 	}
 
 	public static void Cekaj(float sekunde)
@@ -54,6 +55,21 @@ public static class Program
 		b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 	}
 
+	/// <summary>Press on one object, move the held pointer over ten frames to another, release there.</summary>
+	static void Vuci(GameObject a, GameObject b)
+	{
+		if (a == null || b == null) return;
+		Vector3 od = Camera.main.WorldToScreenPoint(a.transform.position), cilj = Camera.main.WorldToScreenPoint(b.transform.position);
+		Engine.Pokazivac = a;
+		Input.Pritisak(true, od);
+		Engine.Korak(Frejm);
+		for (int i = 1; i <= 10; i++) { Input.Pomeraj(Vector3.Lerp(od, cilj, i / 10f)); Engine.Korak(Frejm); }
+		Engine.Pokazivac = b;
+		Input.Pritisak(false, cilj);
+		Engine.Korak(Frejm);
+		Engine.Pokazivac = null;
+	}
+
 	/// <summary>One typed line; false for quit.</summary>
 	public static bool Izvrsi(string linija)
 	{
@@ -72,10 +88,12 @@ public static class Program
 				break;
 			// touch A B: the engine reports a contact of two objects, each gets OnTriggerEnter with the other's collider.
 			case "touch": Dodir(Nadji(d[1]), Nadji(d[2])); Engine.Korak(Frejm); break;
+			// drag A B: press on A, move to B, release on B (food onto the pet).
+			case "drag": Vuci(Nadji(d[1]), Nadji(d[2])); break;
 			// message OBJECT METHOD: an animation event on the object (ZavrshioSkok.Hop at the end of a jump).
 			case "message": Nadji(d[1])?.SendMessage(d[2]); Engine.Korak(Frejm); break;
 			case "prefs": foreach (var p in PlayerPrefs.Sve()) Console.WriteLine(p.Key + " = " + p.Value); break;
-			case "quit": Engine.PosaljiSvima("OnApplicationQuit"); return false;
+			case "quit": Engine.Ugasi(); return false;
 			default: Console.WriteLine("unknown line: " + linija); break;
 		}
 		return true;

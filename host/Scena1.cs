@@ -44,6 +44,8 @@ public static class Scena1
 		meniji.kapci = kapci;
 		Slajder_i_Kliker sk = S<Slajder_i_Kliker>("Slajder_i_kliker", meniji.gameObject);
 		sk.parent_od_dugmica = sk.objekat_koji_se_pomera = Dugmici(sk.gameObject, "Dugmici", 16);
+		// Its buttons sit one step (korak on a 16:9 portrait screen) apart along x.
+		for (int i = 0; i < 16; i++) sk.parent_od_dugmica.GetChild(i).localPosition = new Vector3(i * 1.88f, 0, 0);
 		Menadzer_Podataka mp = I(N("Menadzer_Podataka", null, true, typeof(Menadzer_Podataka)), "MenadzerPodataka", "_MenadzerPodataka").GetComponent<Menadzer_Podataka>();
 
 		// The top interface: buttons, need bars and room percentages (all hidden while photographing).
@@ -56,7 +58,7 @@ public static class Scena1
 		ti.tekstovi_procenti_soba = Niz(gore, "Procenti", 4, true, typeof(TextMesh));
 		I(N("Splash", ti.gameObject));
 		Test_za_mikrofon slusaj = S<Test_za_mikrofon>("Dugme_Slusaj", gore);
-		N("Mikrofon_2D_pet", slusaj.gameObject, false, typeof(AudioSource), typeof(Mikrofon_2D_pet));
+		N("Mikrofon_2D_pet", slusaj.gameObject, false, typeof(AudioSource), typeof(Mikrofon_2D_pet)).GetComponent<Mikrofon_2D_pet>().mixer = new UnityEngine.Audio.AudioMixer();
 		I(N("SpecialOfferHolder", gore, false, typeof(SpecialOffers)), "SpecialOffers");
 		I(N("KamcordKontrola", gore, true, typeof(KamcordKontrola)), "KamcordSkripta");
 
@@ -78,7 +80,7 @@ public static class Scena1
 		Bot_interfejs_Dnevna dn = S<Bot_interfejs_Dnevna>("Bot_interfejs_Dnevna", dole);
 		Bot_interfejs_Kuhinja ku = S<Bot_interfejs_Kuhinja>("Bot_interfejs_Kuhinja", dole, false);
 		Bot_interfejs_Spavaca sp = S<Bot_interfejs_Spavaca>("Spavaca_soba", dole, false);
-		ti.Sobe_bottom_interfejs = new[] { dn.gameObject, ku.gameObject, N("Bot_interfejs_Zdravlje", dole, false), sp.gameObject };
+		ti.Sobe_bottom_interfejs = new[] { dn.gameObject, ku.gameObject, S<Bot_interfejs_Zdravlje>("Bot_interfejs_Zdravlje", dole, false).gameObject, sp.gameObject };
 		I(ku.gameObject, "Bottom_Interfejs_Kuhinja");
 		I(sp.gameObject, "Bottom_interfejs_spavaca");
 		dn.aktivni_dugmici = Niz(dn.gameObject, "Aktivno_dugme", 1);
@@ -118,7 +120,13 @@ public static class Scena1
 		string[] table = { null, "tabla_za_Settings_ekran", "tabla_za_ekran_choose_language", null, "tabla_za_ekran_how_to_play", null, null, null,
 			"tabla_za_ekran_about_us", "tabla_za_credits_ekran", "tabla_za_legal_terms", null, "tabla_za_ekran_save_game", "tabla_za_ekran_load_game" };
 		for (int i = 0; i < table.Length; i++) if (table[i] != null) I(ti.Pozadine_tabla[i].gameObject, table[i]);
-		E<LoginDijalogGoogleGameServices>(ti.Full_Screen[1], "LogintoSaveloadgame");
+		// Settings: nothing in the code opens its login dialog, so the screen shows it open; one flag per language under the flags' parent;
+		// the sign-out text shows only once signed in.
+		E<LoginDijalogGoogleGameServices>(ti.Full_Screen[1], "LogintoSaveloadgame").SetActive(true);
+		Settings_Ekran podesavanja = ti.Full_Screen[1].GetComponent<Settings_Ekran>();
+		podesavanja.zastavice_jezika_parent = N("zastavice_jezika_parent", podesavanja.gameObject).transform;
+		Niz(podesavanja.zastavice_jezika_parent.gameObject, "Zastavica", Spisak_Tekstova.ImenaJezika.Length);
+		podesavanja.tekst_Gplus_sign_out = N("tekst_Gplus_sign_out", podesavanja.gameObject, false);
 		Level_progress_Ekran lp = ti.Full_Screen[0].GetComponent<Level_progress_Ekran>();
 		lp.parenti_za_slicice = T(Niz(lp.gameObject, "Slicice", 3));
 		lp.aktivni_dugmici = Niz(lp.gameObject, "Aktivno_dugme", 1);
@@ -127,7 +135,8 @@ public static class Scena1
 		Grow_up_Ekran gu = ti.Full_Screen[11].GetComponent<Grow_up_Ekran>();
 		gu.elementi_za_dress_up = T(Niz(gu.gameObject, "Deo", 21));
 		gu.kapci = T(Niz(gu.gameObject, "Kapak", 2));
-		N("Link", ti.Full_Screen[10], true, typeof(TextMesh), typeof(BoxCollider), typeof(ClickLinkPrivacyPolicy));
+		// The legal terms' link shows the privacy policy's address (Game.PrivacyPolicy's).
+		N("Link", ti.Full_Screen[10], true, typeof(TextMesh), typeof(BoxCollider), typeof(ClickLinkPrivacyPolicy)).GetComponent<TextMesh>().text = "http://example-studio.example/privacy-policy/";
 		foreach (string ime in new[] { "nameField", "emailField" })
 		{
 			InputField f = S<InputField>(ime, ti.Full_Screen[14]);
@@ -136,7 +145,12 @@ public static class Scena1
 		}
 		Shop_Ekran shop = ti.Full_Screen[5].GetComponent<Shop_Ekran>();
 		shop.SlajderIKliker = Slajder(shop.gameObject, "Dugmici", 20).transform;
-		shop.dugmici = Enumerable.Range(0, 19).Select(i => shop.SlajderIKliker.GetChild(0).GetChild(i)).ToArray();
+		// Child i of the shop's list is the button that Kliknuto_dugme(i) answers; dugmici lists them as its visibility rules count them:
+		// 0/1 the offers, 2-6 the packs, 7 double coins, 8 video, 9 subscription, 10-17 VK to follow (12 restore), 18 invite.
+		Transform ponude = shop.SlajderIKliker.GetChild(0);
+		string[] imenaPonuda = "DupliNovcici Paket1 Paket2 Paket3 Paket4 Paket5 VK YouTube Lajk Lajk2 Share Tvit Zaprati Pozovi Video Ponuda1 Ponuda2 Restore Pretplata".Split(' ');
+		for (int i = 0; i < imenaPonuda.Length; i++) ponude.GetChild(i + 1).name = imenaPonuda[i];
+		shop.dugmici = new[] { 16, 17, 2, 3, 4, 5, 6, 1, 15, 19, 7, 8, 18, 9, 10, 11, 12, 13, 14 }.Select(i => ponude.GetChild(i)).ToArray();
 		shop.novcici_free_stuff = Niz(shop.gameObject, "Novcici_free", 9, true, typeof(TextMesh)).Select(t => t.GetComponent<TextMesh>()).ToArray();
 		shop.cene_sa_store_a = Niz(shop.gameObject, "Cena", 8, true, typeof(TextMesh)).Select(t => t.GetComponent<TextMesh>()).ToArray();
 		Slajder(ti.Full_Screen[3], "Dugmici", 15);
@@ -185,6 +199,8 @@ public static class Scena1
 		ZadnjiEkranSkripta ze = I(N("ZadnjiEkranSkripta", hs.gameObject, false, typeof(ZadnjiEkranSkripta)), "Slikanje_Skripta").GetComponent<ZadnjiEkranSkripta>();
 		Tabla(ze.gameObject, "Pozadina_Title");
 		ze.dugmici = "dugme_delete dugme_share dugme_share_twit dugme_share_insta".Split(' ').Select(d => N(d, ze.gameObject, true, typeof(BoxCollider), typeof(Animation)).transform).ToArray();
+		// Hidden while the screen is captured: the photo shown and the buttons.
+		ze.Privremeno_Iskljuci = "Slika_Sve dugme_close dugme_sledeca_slika dugme_prethodna_slika".Split(' ').Select(d => N(d, ze.gameObject, true, typeof(BoxCollider), typeof(Animation))).Concat(ze.dugmici.Select(d => d.gameObject)).ToArray();
 		N("UpdateAvailableBanner", I(N("UpdateBanner", null, true, typeof(UpdateBanner))), false, typeof(Animation), typeof(UpdateAvailableBanner));
 
 		// The kitchen's food shop, parent of the category picker; its exit and back stay active, so they come after the panels' own.
@@ -195,6 +211,11 @@ public static class Scena1
 		// The rest of each script's references: its own child of that name, a scene object reached by that field name,
 		// else a new part of its own (button, text, sound), so that same-named parts of two panels stay apart.
 		foreach (MonoBehaviour mb in svi.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>())) Popuni(mb);
+
+		// The texts the language sets: each room's title (entries 112-115, the room names), and the texts built from its static strings.
+		Spisak_Tekstova jezik = imena["Spisak_Tekstova"].GetComponent<Spisak_Tekstova>();
+		jezik.tekstovi = ti.Sobe.Select((soba, i) => new Spisak_Tekstova.Tekstovi { transform_teksta = N("Ime_sobe", soba.transform.GetChild(1).GetChild(0).gameObject, true, typeof(TextMesh)).transform, redni_broj_u_xml_u = 112 + i }).ToArray();
+		jezik.textovi_koji_se_citaju_iz_statickih_stringova = new[] { lu.text_broj_levela_1, imena["Leveli_Glavna"].GetComponent<Leveli_Glavna>().tekst_velicina };
 	}
 
 	/// <summary>A new object under the parent, with the given components.</summary>

@@ -5,7 +5,7 @@ using static Komunikacija;
 
 /// <summary>
 /// "About us" screen: it takes a full-screen slot in TopInterfejs and handles exit, back,
-/// privacy-policy and credits taps.
+/// contact, legal-terms (the privacy policy and the legal terms screen) and credits taps.
 /// </summary>
 public class About_us_ekran : MonoBehaviour
 {
@@ -75,7 +75,11 @@ public class About_us_ekran : MonoBehaviour
                     temp_transform = Polje_back;
                 }
 
-                // Legal-terms and credits presses start no button animation, unlike exit and back.
+                // Contact, legal-terms and credits presses start no button animation, unlike exit and back.
+                if (hit.transform == Polje_Contact_us)
+                {
+                    temp_transform = Polje_Contact_us;
+                }
                 if (hit.transform == Polje_Legal_terms)
                 {
                     temp_transform = Polje_Legal_terms;
@@ -113,6 +117,11 @@ public class About_us_ekran : MonoBehaviour
                         mZvuci.Pusti_Zvuk_8_();
                         Otvori_Settings();
                     }
+                    if (hit.transform == Polje_Contact_us)
+                    {
+                        mZvuci.Pusti_Zvuk_8_();
+                        Contact_Us();
+                    }
                     if (hit.transform == Polje_Legal_terms)
                     {
                         mZvuci.Pusti_Zvuk_8_();
@@ -145,6 +154,9 @@ public class About_us_ekran : MonoBehaviour
     void Otvori_Legal_Terms()
     {
         Sistem.PrivacyPolicy();
+        tabla_za_legal_terms.GetChild(0).GetComponent<Skriptica_za_tablu>().Idi_nazad();
+        Legal_Terms_ekran.SetActive(true);
+        Close();
     }
     void Otvori_Credits()
     {

@@ -187,9 +187,9 @@ public class Bot_interfejs_Dnevna : MonoBehaviour
 
     void Proveri_Broj_Ulazaka_U_Sobu(){
         broj_ulazaka_u_sobu = PlayerPrefs.GetInt("ulazak_u_dnevnu", 0);
-        // This only acts when the saved value is exactly 1. It stores 2, so it runs once, and
-        // Aktiviraj_Ruku_I_Oblacic shows bubble 0 only for that 2.
-        if(broj_ulazaka_u_sobu == 1){
+        // The bar is enabled once as the scene loads, storing 1, and again when the room is first
+        // shown, storing 2, for which Aktiviraj_Ruku_I_Oblacic shows bubble 0; later visits skip it.
+        if(broj_ulazaka_u_sobu < 2){
             // prvi put igra
             broj_ulazaka_u_sobu++;
             PlayerPrefs.SetInt("ulazak_u_dnevnu", broj_ulazaka_u_sobu);

@@ -230,7 +230,7 @@ public class Bot_interfejs_Kuhinja : MonoBehaviour {
     /// </summary>
     int Get_Energiju_namirnice(int indeks_namirnice){
         int br = 0;
-        int prvi_indeks = 0;
+        int prvi_indeks = -1;
         int drugi_indeks = 0;
 
       for(int i = 0; i < Prodavnice_hrane_i_pica.GetComponent<Prodavnica_Hrane_I_Pica>().kategorije_.Length; i++){
@@ -247,7 +247,7 @@ public class Bot_interfejs_Kuhinja : MonoBehaviour {
             }
 
 
-            if (br < indeks_namirnice)
+            if (prvi_indeks < 0)
             {
                 continue;
             }

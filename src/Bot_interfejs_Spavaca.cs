@@ -468,7 +468,7 @@ public class Bot_interfejs_Spavaca : MonoBehaviour
             broj_ulazaka_u_sobu++;
 
             PlayerPrefs.SetInt("ulazak_u_spavacu", broj_ulazaka_u_sobu);
-
+            Aktiviraj_Ruku_I_Oblacic(broj_ulazaka_u_sobu);
 
         }
     }

@@ -856,9 +856,9 @@ public class EnergyKontroler : MonoBehaviour {
         int hours = System.DateTime.Now.Hour;
         // The projected empty hour is the current hour plus the whole hours until empty. When it
         // lands in 22..8, the delay is moved to 9:00. Example: at 7:30, 32400 - 27000 = 5400 s.
-        // From hours 9 or later it targets 9:00 the next day. The projection can exceed 23, and 24
-        // or more is not caught.
-        if ((hours + (temp / 3600)) >= 22 || (hours + (temp / 3600)) <= 8)
+        // From hours 9 or later it targets 9:00 the next day. The projection wraps at 24, so an
+        // empty hour after midnight is checked as that hour of the next day.
+        if ((hours + (temp / 3600)) % 24 >= 22 || (hours + (temp / 3600)) % 24 <= 8)
         {
             if (hours < 9)
             {
@@ -879,7 +879,7 @@ public class EnergyKontroler : MonoBehaviour {
         int temp = energijaSpavacaSoba * sekundeZaSmanjenjeSpavaca;
         int hours = System.DateTime.Now.Hour;
 
-        if ((hours + (temp / 3600)) >= 22 || (hours + (temp / 3600)) <= 8)
+        if ((hours + (temp / 3600)) % 24 >= 22 || (hours + (temp / 3600)) % 24 <= 8)
         {
             if (hours < 9)
             {
@@ -899,7 +899,7 @@ public class EnergyKontroler : MonoBehaviour {
     {
         int temp = energijaKuhinjaSoba * sekundeZaSmanjenjeKuhinja;
         int hours = System.DateTime.Now.Hour;
-        if ((hours + (temp / 3600)) >= 22 || (hours + (temp / 3600)) <= 8)
+        if ((hours + (temp / 3600)) % 24 >= 22 || (hours + (temp / 3600)) % 24 <= 8)
         {
             if (hours < 9)
             {
@@ -928,7 +928,7 @@ public class EnergyKontroler : MonoBehaviour {
     {
         int temp = energijaKupatiloSoba * sekundeZaSmanjenjeKupatilo;
         int hours = System.DateTime.Now.Hour;
-        if ((hours + (temp / 3600)) >= 22 || (hours + (temp / 3600)) <= 8)
+        if ((hours + (temp / 3600)) % 24 >= 22 || (hours + (temp / 3600)) % 24 <= 8)
         {
             if (hours < 9)
             {
@@ -948,7 +948,7 @@ public class EnergyKontroler : MonoBehaviour {
     {
         int temp = energijaDnevnaSoba * sekundeZaSmanjenjeDnevna;
         int hours = System.DateTime.Now.Hour;
-        if ((hours + (temp / 3600)) >= 22 || (hours + (temp / 3600)) <= 8)
+        if ((hours + (temp / 3600)) % 24 >= 22 || (hours + (temp / 3600)) % 24 <= 8)
         {
             if (hours < 9)
             {

@@ -348,6 +348,7 @@ public class GPlaySkripta : MonoBehaviour
         public void _SaveToCloud()
         {
         Komunikacija.Sistem.ZabraniChathead();
+            CaptureScreenshot();
             SaveToCloud(null);
         }
 

@@ -500,6 +500,6 @@ public class Game: MonoBehaviour {
 	
 	public void Hvata_Cene_Sa_Stora(string s)
 	{
-        Komunikacija.Sistem.HvataCeneSaStora(s);
+        Komunikacija.Sistem.Hvata_Cene_Sa_Stora(s);
 	}
 }

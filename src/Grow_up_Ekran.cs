@@ -52,6 +52,7 @@ public class Grow_up_Ekran : MonoBehaviour
   {
         Zvuci.mZvuci.MutirajZvukeBolestanPospanGladanSpava();
 
+        dozvoljen_izlaz = false;
         StartCoroutine(CekajPaOmoguciIzlaz());
 
         // Registers full-screen screen 11 with the top interface. Only the exit field path

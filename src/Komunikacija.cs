@@ -17,6 +17,7 @@ public class Komunikacija : MonoBehaviour
 
         StartCoroutine(CekajSekPaOtkaziNotif());
         InitializeNativeAll();
+        Proveri_Net_za_Rate();
     }
 
     /// <summary>
@@ -56,7 +57,7 @@ public class Komunikacija : MonoBehaviour
 	{
 		this.Eventi("SHOP - YouTube subscribe");
 		Game.mGame.YouTube();
-        kliknuo_link_youtube = true;
+        youtubesub = true;
 	}
 
 	/// <summary>
@@ -201,6 +202,7 @@ public class Komunikacija : MonoBehaviour
 	{
 		this.Eventi("SHOP - Share this game");
 		Game.mGame.ShareUj();
+		shareovao = true;
 	}
 
 	public void Lajkuj_2()
@@ -1427,8 +1429,6 @@ public class Komunikacija : MonoBehaviour
 	public float volumeLevel = -1f;
 
 	private static bool podesiPutanjuJednom = true;
-
-    private bool kliknuo_link_youtube;
 
     private bool youtubesub;
 

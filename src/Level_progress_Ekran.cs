@@ -209,7 +209,7 @@ public class Level_progress_Ekran : MonoBehaviour
                 parenti_za_slicice[i].localScale = Dress_skripta.niz_kategorija[kategorija_koja_se_otkljucava[i]].niz_elemenata[element_koji_se_otkljucava[i]].lok_skala_parenta;
                 parenti_za_slicice[i].localPosition = Dress_skripta.niz_kategorija[kategorija_koja_se_otkljucava[i]].niz_elemenata[element_koji_se_otkljucava[i]].lok_pozicija_parenta;
             }
-            else //AKO NIJE DRESS UP PROVERAVA DA LI JE KUHINJA
+            else if (!FOUND_hrana) //AKO NIJE DRESS UP PROVERAVA DA LI JE KUHINJA
 			{
                 // FOUND_hrana is never cleared inside the slot loop, so only the first empty slot
                 // gets a food item and later empty slots stay blank.

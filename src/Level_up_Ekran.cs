@@ -24,23 +24,22 @@ public class Level_up_Ekran : MonoBehaviour {
 
 
     /// <summary>
-    /// Both arrays are filled in OnEnable and never reset to -1, so entries from an earlier
-    /// level-up stay when fewer than three elements unlock on the current level. A slot holding -1
-    /// is treated as a food shop unlock by the display loop and by the Kliknuto_Dugme methods.
+    /// Both arrays are cleared to -1 and filled in OnEnable. A slot holding -1 is treated as a food
+    /// shop unlock by the display loop and by the Kliknuto_Dugme methods.
     /// </summary>
     int[] kategorija_koja_se_otkljucava = new int[] { -1, -1, -1 }; // indeks od kategorije koja se otkljucava
     int[] element_koji_se_otkljucava = new int[] { -1, -1, -1 };  // indeks od elementa koji se otkljucava
 
     IEnumerator CekajPaOmoguciIzlaz()
     {
-        // Exit and all three buttons ignore taps for the first 2 seconds. dozvoljen_izlaz is never
-        // set back to false, so after the first showing the delay no longer applies.
+        // Exit and all three buttons ignore taps for the first 2 seconds of every showing.
         yield return new WaitForSeconds(2f);
         dozvoljen_izlaz = true;
     }
 
     void OnEnable () {
         Zvuci.mZvuci.MutirajZvukeBolestanPospanGladanSpava();
+        dozvoljen_izlaz = false;
         StartCoroutine(CekajPaOmoguciIzlaz());
         Dress_skripta.Otkljucaj_Elemente_Na_Novom_Nivou();
         Top_interfejs.GetComponent<TopInterfejs>().Deaktiviraj_Speech_I_Think_Bubbles();
@@ -94,7 +93,7 @@ public class Level_up_Ekran : MonoBehaviour {
         // podesi tekst za broj levela
         text_broj_levela_1.text = Spisak_Tekstova.level_string + " " + PlayerPrefs.GetInt("lvl_igraca", 1);
         // Arabic text must be reshaped before TextMesh can display it correctly.
-        if(PlayerPrefs.GetString("jezik") == "Arapski")
+        if(PlayerPrefs.GetString("setovan_jezik") == "Arapski")
         {
             text_broj_levela_1.text = ArabicSupport.ArabicFixer.Fix(text_broj_levela_1.text);
         }
@@ -116,6 +115,11 @@ public class Level_up_Ekran : MonoBehaviour {
 
         int jedner = Leveli_Glavna.trenutni_nivo;
         int indeks_indeksa = 0;
+        for (int i = 0; i < kategorija_koja_se_otkljucava.Length; i++)
+        {
+            kategorija_koja_se_otkljucava[i] = -1;
+            element_koji_se_otkljucava[i] = -1;
+        }
 
         // vidi koje kategorije se otkljucavaju na ovom nivou
         for (int i = 0; i < Dress_skripta.niz_kategorija.Length; i++)
@@ -204,7 +208,7 @@ public class Level_up_Ekran : MonoBehaviour {
                 parenti_za_slicice[j].localScale = Dress_skripta.niz_kategorija[kategorija_koja_se_otkljucava[j]].niz_elemenata[element_koji_se_otkljucava[j]].lok_skala_parenta;
                 parenti_za_slicice[j].localPosition = Dress_skripta.niz_kategorija[kategorija_koja_se_otkljucava[j]].niz_elemenata[element_koji_se_otkljucava[j]].lok_pozicija_parenta;
 
-            } else
+            } else if (!prodavnica_samo_jedan_put_dodaje_hranu)
             {
                 // prodavnica
                 for (int k = 0; k < Prodavnica_Hrane_skripta.kategorije_.Length; k++)

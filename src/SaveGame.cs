@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Pakuje igraceve PlayerPrefs kljuceve u bajtove za cloud save i vraca ih nazad (GPlaySkripta).
@@ -84,6 +86,15 @@ public class SaveGame {
 	/// Brise kljuceve sa spiska pa upisuje ucitane, tako da posle ucitavanja ostaje bas sacuvana igra.
 	/// </summary>
 	public void SetPlayerData (byte[] data) {
+		Upisi (data);
+		// Scena 1 pri gasenju (EnergyKontroler.OnDisable) ponovo upise svoje energije preko ucitanih,
+		// pa se ucitani podaci upisu jos jednom kad se ucita sledeca scena.
+		UnityAction<Scene, LoadSceneMode> posle = null;
+		posle = (scena, nacin) => { SceneManager.sceneLoaded -= posle; Upisi (data); };
+		SceneManager.sceneLoaded += posle;
+	}
+
+	void Upisi (byte[] data) {
 		foreach (string[] k in Postojeci_kljucevi ())
 			PlayerPrefs.DeleteKey (k [1]);
 

@@ -41,10 +41,15 @@ public class Settings_Ekran : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The sign-in text follows the sign-in state here too: UlogovaoSe from a sign-in at start does
+	/// not reach this screen while it is inactive.
+	/// </summary>
 	void ProveraGPSJelLogovan()
 	{
 		Proveri_Restore_Purchase();
-
+		tekst_Gplus_sign_out.SetActive(_gplayskripta.JelLogovan());
+		tekst_Gplus_sign_in.SetActive(!_gplayskripta.JelLogovan());
 	}
 
 	public void ImaSaveove(bool imaSaveove)
@@ -165,8 +170,8 @@ public class Settings_Ekran : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the exit field is handled here by raycast; the close fires only if the release hits the
-	/// same transform the press hit, so dragging off the button cancels it.
+	/// A field fires through Kliknuto_dugme only if the release hits the same transform the press
+	/// hit, so dragging off the button cancels it.
 	/// </summary>
 	void Update()
 	{
@@ -176,11 +181,8 @@ public class Settings_Ekran : MonoBehaviour
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit))
 			{
-				if (raycastHit.transform == Polje_exit)
-				{
-					temp_transform = Polje_exit;
-					Klik_na_dole_na_dugme(Polje_exit);
-				}
+				temp_transform = raycastHit.transform;
+				Klik_na_dole_na_dugme(temp_transform);
 			}
 		}
 		else if (Input.GetMouseButtonUp(0))
@@ -197,10 +199,9 @@ public class Settings_Ekran : MonoBehaviour
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit))
 			{
-				if (raycastHit.transform == temp_transform && raycastHit.transform == Polje_exit)
+				if (raycastHit.transform == temp_transform)
 				{
-					mZvuci.Pusti_Zvuk_8_();
-					Close_this_ekran();
+					Kliknuto_dugme(temp_transform);
 				}
 			}
 		}

@@ -16,16 +16,13 @@ public class UpdateBanner : MonoBehaviour {
     {
         yield return new WaitForSeconds(vreme);
         Debug.Log("ProveriUpdatePosle(float 5)");
-        // The check runs only when the saved entry count is above the counter. Otherwise the
-        // counter is brought level.
+        // The check runs only when the saved entry count is above the counter, which is then
+        // brought level, so it runs once per launch.
         if (brojUlazaka < PlayerPrefs.GetInt("broj_ulazaka_u_igru", 0))
         {
             ProveriUpdate();
         }
-        else
-        {
-            brojUlazaka = PlayerPrefs.GetInt("broj_ulazaka_u_igru", 0);
-        }
+        brojUlazaka = PlayerPrefs.GetInt("broj_ulazaka_u_igru", 0);
     }
 
     void ProveriUpdate()

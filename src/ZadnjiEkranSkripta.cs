@@ -96,10 +96,15 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 		if (!paused) {
 			Osvezi_Listu_Slika();
 			
-			// Shows the newest entry after resume; with an empty list this index is -1.
+			// With no photo left the screen closes, as after deleting the last one.
+			if (fajlovi_.Count == 0) {
+				TopInterfejs.SendMessage ("Deaktiviraj_Slikanje");
+				return;
+			}
+			// Shows the last entry of the list after resume.
 			trenutni_r_b_slike=fajlovi_.Count-1;
 				
-			Prikazi_Sliku(fajlovi_[trenutni_r_b_slike],slika_pom,tabla_pom,mat_slike_pom);
+			Prikazi_Sliku(fajlovi_[trenutni_r_b_slike],slika,tabla,mat_slike);
 			
 			PostaviDugmice();
 		}
@@ -556,6 +561,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 		int broj_instaliranih = 1;
 		if (Komunikacija.ima_facebook_app) {
 			broj_instaliranih ++;			
+			dugme_share.gameObject.SetActive(true);
 		}
 		
 		else {
@@ -565,6 +571,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 
 		if (Komunikacija.ima_twitter_app) {
 			broj_instaliranih++;
+			dugme_share_twit.gameObject.SetActive(true);
 		}
 
 		else {
@@ -574,6 +581,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 
 		if (Komunikacija.ima_instagram_app) {
 			broj_instaliranih++;
+			dugme_share_insta.gameObject.SetActive(true);
 		}
 
 		else {

@@ -31,17 +31,12 @@ public abstract class MiniIgra : Igra, IDisposable
 		Linija("wait 0.05");
 	}
 
-	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
-	protected static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
-}
-
-public class WatchOut : MiniIgra
-{
-	static string Mali { get { return Aktivan("LevoMali") ? "LevoMali" : "DesnoMali"; } }
-	static string Veliki { get { return Aktivan("LevoVeliki") ? "LevoVeliki" : "DesnoVeliki"; } }
+	// Watch Out: the figures on screen now, a cleared pass, a hit, a game after the explanation was seen.
+	protected static string Mali { get { return Aktivan("LevoMali") ? "LevoMali" : "DesnoMali"; } }
+	protected static string Veliki { get { return Aktivan("LevoVeliki") ? "LevoVeliki" : "DesnoVeliki"; } }
 
 	/// <summary>A pass the small one clears: a tap on its half just before they meet, then the end of its jump.</summary>
-	void Poen()
+	protected void Poen()
 	{
 		string mali = Mali;
 		Linija("wait 1");
@@ -52,19 +47,25 @@ public class WatchOut : MiniIgra
 	}
 
 	/// <summary>The big one runs into the small one; the game-over screen follows a second later.</summary>
-	void Udarac()
+	protected void Udarac()
 	{
 		Linija("touch " + Mali + " " + Veliki);
 		Linija("wait 1.1");
 	}
 
-	void Igraj()
+	protected void IgrajWatchOut()
 	{
 		PlayerPrefs.SetString("tutWatch", "aa");
 		Udji(4);
 		Linija("click Tap");
 	}
 
+	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
+	protected static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
+}
+
+public class WatchOut : MiniIgra
+{
 	[Fact]
 	public void ObjasnjenjePaPoenPaUdaracZavrsavaIgru()
 	{
@@ -88,7 +89,7 @@ public class WatchOut : MiniIgra
 	[Fact]
 	public void SvakihPetPoenaMenjajuBojuIUbrzavaju()
 	{
-		Igraj();
+		IgrajWatchOut();
 		Transform levi = GameObject.Find("LeviHolder").transform;
 		float x = levi.position.x;
 		Linija("wait 0.01");
@@ -106,7 +107,7 @@ public class WatchOut : MiniIgra
 	public void SlabijiRezultatCuvaRekordIJavljaGa()
 	{
 		PlayerPrefs.SetInt("HighScoreWatch", 5);
-		Igraj();
+		IgrajWatchOut();
 		Poen();
 		Udarac();
 		Assert.Equal(5, PlayerPrefs.GetInt("HighScoreWatch"));
@@ -118,7 +119,7 @@ public class WatchOut : MiniIgra
 	[Fact]
 	public void DupliNovciciDuplirajuZaraduAPrviPutIKraj()
 	{
-		Igraj();
+		IgrajWatchOut();
 		Linija("native Komunikacija Kupljen_Double_Coins doublecoins");
 		Poen();
 		Poen();
@@ -136,7 +137,7 @@ public class WatchOut : MiniIgra
 	{
 		PlayerPrefs.SetString("LogovanSaGoogle", "aaa");
 		PlayerPrefs.SetInt("odigrana_partija_igre_4", 48);
-		Igraj();
+		IgrajWatchOut();
 		Udarac();
 		Assert.Equal(49, PlayerPrefs.GetInt("odigrana_partija_igre_4"));
 		Assert.False(Pise("Social achievement ACHIEVEMENT_ID_5"));
@@ -370,17 +371,10 @@ public class Zombiji : MiniIgra
 
 public class PauzaIKraj : MiniIgra
 {
-	void Igraj()
-	{
-		PlayerPrefs.SetString("tutWatch", "aa");
-		Udji(4);
-		Linija("click Tap");
-	}
-
 	[Fact]
 	public void PauzaNastavljaIliPocinjeIspocetka()
 	{
-		Igraj();
+		IgrajWatchOut();
 		Linija("click PauzaDugme");
 		Assert.True(Aktivan("PauzaEkran"));
 		Assert.False(Aktivan("HUD"));
@@ -400,9 +394,8 @@ public class PauzaIKraj : MiniIgra
 	[Fact]
 	public void KrajNudiDupleNovciceRangListuINovuIgru()
 	{
-		Igraj();
-		Linija("touch " + (Aktivan("LevoMali") ? "LevoMali DesnoVeliki" : "DesnoMali LevoVeliki"));
-		Linija("wait 1.1");
+		IgrajWatchOut();
+		Udarac();
 		Linija("click Dugme_Double_coins");
 		Assert.True(Pise("Android: KupiDurableInApp(\"doublecoins\")"));
 		Assert.True(Aktivan("Dugme_Double_coins"));
@@ -433,14 +426,79 @@ public class PauzaIKraj : MiniIgra
 		Assert.False(Aktivan("PocetniEkran"));
 	}
 
-	[Fact]
-	public void IzlazIzPauzeVodiLjubimcu()
+}
+
+public class MeniMiniIgara : MiniIgra
+{
+	/// <summary>The first run skips the egg and the tutorial; the next run opens at the pet's living room.</summary>
+	void DoLjubimca()
 	{
-		Igraj();
-		Linija("click PauzaDugme");
+		Linija("wait 8");
+		Linija("click Skip");
+		Linija("wait 1");
+		Pokreni();
+		Linija("wait 8");
+	}
+
+	[Fact]
+	public void MeniVodiUProdavnicuIIgruPovratakIsplacujeNovcice()
+	{
+		DoLjubimca();
+		int hrana = GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>().Get_Enerija_Kuhinja();
+		Linija("click dugme_mini_games");
+		Linija("click Dugme11");
+		Assert.True(Pise("Android: OtvoriLinkIgra(\"market://details?id=com.example.relatedgame.one\")"));
+		Linija("click Dugme3");
+		Linija("wait 0.05");
+		Assert.Equal(4, Application.loadedLevel);
+		foreach (string ekran in new[] { "Sredina", "Desno", "Levo", "Tap" }) Linija("click " + ekran);
+		Poen();
+		Udarac();
 		Linija("click Quit");
+		Linija("wait 0.5");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(1000 + 1, PlayerPrefs.GetInt("broj_novcica"));
+		Assert.Equal(0, PlayerPrefs.GetInt("dodati_novcici_"));
+		// One game played costs 5 of the kitchen's energy.
+		Assert.Equal(hrana - 5, GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>().Get_Enerija_Kuhinja());
+	}
+
+	[Fact]
+	public void UmoranLjubimacDobijaDijalogUmestoIgre()
+	{
+		Linija("wait 8");
+		Linija("click Skip");
+		Linija("wait 1");
+		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
+		Pokreni();
+		Linija("wait 8");
+		Linija("click dugme_mini_games");
+		Linija("click Dugme3");
 		Linija("wait 0.1");
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.True(kontrolaEkrana.izIgrica);
+		Assert.True(Aktivan("TooTiredToPlayDijalog"));
+		Assert.False(Aktivan("Mini_Games_Ekran"));
+	}
+
+	[Fact]
+	public void MastermindIzMenijaUvekPocinjeSvojimMenijem()
+	{
+		DoLjubimca();
+		Linija("click dugme_mini_games");
+		Linija("click Dugme6");
+		Linija("wait 0.05");
+		Linija("click Tutorijal");
+		Linija("click DugmePauza");
+		Linija("click Quit");
+		Linija("wait 0.5");
+		Assert.Equal(1, Application.loadedLevel);
+		Linija("click dugme_mini_games");
+		Linija("click Dugme6");
+		Linija("wait 0.05");
+		Assert.Equal(7, Application.loadedLevel);
+		Assert.True(Aktivan("PocetniMastermind"));
+		Linija("click ExitDugme");
+		Linija("wait 0.1");
+		Assert.Equal(1, Application.loadedLevel);
 	}
 }

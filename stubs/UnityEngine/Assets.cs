@@ -173,19 +173,23 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { gotovo = true }; }
 	}
 
-	/// <summary>Kept in a file under Application.persistentDataPath, written on every change, so a restart keeps the save.</summary>
+	/// <summary>Kept in a file under Application.persistentDataPath, written at the end of the frame that changed it (and on Save),
+	/// so a restart keeps the save.</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> vrednosti;
-		static string Fajl { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
+		static string fajl;
+		static bool promenjeno;
 		static Dictionary<string, object> V { get { if (vrednosti == null) Ucitaj(); return vrednosti; } }
 
-		/// <summary>Reads the saved file again (a new run of the program).</summary>
+		/// <summary>Reads the saved file again (a new run of the program), after writing what is pending.</summary>
 		public static void Ucitaj()
 		{
+			Save();
+			fajl = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 			vrednosti = new Dictionary<string, object>();
-			if (!File.Exists(Fajl)) return;
-			foreach (string red in File.ReadAllLines(Fajl))
+			if (!File.Exists(fajl)) return;
+			foreach (string red in File.ReadAllLines(fajl))
 			{
 				string[] d = red.Split('\t');
 				if (d.Length < 3) continue;
@@ -193,11 +197,7 @@ namespace UnityEngine
 				vrednosti[kljuc] = d[0] == "i" ? int.Parse(v) : d[0] == "f" ? (object)float.Parse(v, CultureInfo.InvariantCulture) : v;
 			}
 		}
-		static void Zapisi()
-		{
-			File.WriteAllLines(Fajl, V.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(p.Key) + "\t"
-				+ Uri.EscapeDataString(Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
-		}
+		static void Zapisi() { promenjeno = true; }
 		/// <summary>Every saved key with its value, for the host's `prefs` line.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> Sve() { return V.OrderBy(p => p.Key, StringComparer.Ordinal); }
 
@@ -210,6 +210,12 @@ namespace UnityEngine
 		public static bool HasKey(string k) { return V.ContainsKey(k); }
 		public static void DeleteKey(string k) { if (V.Remove(k)) Zapisi(); }
 		public static void DeleteAll() { V.Clear(); Zapisi(); }
-		public static void Save() { Zapisi(); }
+		public static void Save()
+		{
+			if (!promenjeno) return;
+			promenjeno = false;
+			File.WriteAllLines(fajl, vrednosti.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(p.Key) + "\t"
+				+ Uri.EscapeDataString(Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
+		}
 	}
 }

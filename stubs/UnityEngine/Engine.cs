@@ -105,7 +105,8 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objekti.ToList()) { g.unisten = true; foreach (Component c in g.komponente) c.unisten = true; }
 			objekti.Clear(); skripte.Clear(); zaSledeciFrejm.Clear(); zaStart.Clear(); rutine.Clear(); pozivi.Clear(); zaUnistenje.Clear(); scene.Clear(); SvudaPrisutni.Clear(); Izuzeci.Clear();
-			sledecaScena = null; sledecaOperacija = null; Pokazivac = null; Frejm = 0; TekucaScena = 0;
+			sledecaScena = null; sledecaOperacija = null; Pokazivac = null; Frejm = 0; TekucaScena = 0; Zavrseno = false;
+			AndroidJavaObject.Pozivi.Clear();
 			Time.Resetuj(); Input.Ocisti(); Input.mousePosition = Vector3.zero;
 			SceneManager.sceneLoaded = null;
 			PlayerPrefs.Ucitaj();
@@ -254,6 +255,15 @@ namespace UnityEngine
 			}
 			return primljeno;
 		}
+		/// <summary>The application quits: OnApplicationQuit, then every object is destroyed (OnDisable, OnDestroy) and the saves are written.</summary>
+		public static void Ugasi()
+		{
+			PosaljiSvima("OnApplicationQuit");
+			foreach (GameObject g in objekti.Where(g => g.transform.parent == null).ToList()) Unisti(g);
+			PlayerPrefs.Save();
+			Zavrseno = true;
+		}
+
 		/// <summary>Sends a message to every active script (OnApplicationPause, OnApplicationQuit).</summary>
 		public static void PosaljiSvima(string metod, object vrednost = null)
 		{
@@ -347,6 +357,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in skripte.ToList()) if (mb.startovan && mb.isActiveAndEnabled && !mb.unisten) Javi(mb, "LateUpdate");
 			foreach (var u in zaUnistenje.Where(u => u.Value <= Time.time).ToList()) { zaUnistenje.Remove(u); Unisti(u.Key); }
 			Input.Ocisti();
+			PlayerPrefs.Save();
 			if (sledecaScena.HasValue && (sledecaOperacija == null || sledecaOperacija.allowSceneActivation)) Ucitaj();
 		}
 

@@ -412,7 +412,7 @@ namespace UnityEngine
 		public static void LoadLevel(int i) { Engine.ZakaziScenu(i); }
 		public static AsyncOperation LoadLevelAsync(int i) { return Engine.ZakaziScenu(i); }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
-		public static void Quit() { Console.WriteLine("Application.Quit"); Engine.PosaljiSvima("OnApplicationQuit"); Engine.Zavrseno = true; }
+		public static void Quit() { Console.WriteLine("Application.Quit"); Engine.Ugasi(); }
 	}
 
 	public enum LogType { Error, Assert, Warning, Log, Exception }
