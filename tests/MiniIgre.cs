@@ -5,25 +5,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public abstract class MiniIgra : Igra, IDisposable
+public abstract class MiniIgra : Igra
 {
-	readonly StringWriter izlaz = new StringWriter();
-	readonly TextWriter konzola = Console.Out;
-
-	protected MiniIgra()
-	{
-		// A new run starts with the statics as declared.
-		PocetniMastermind.IzMastermind = false;
-		glavnaKontrola.restartujem = false;
-		kontrolaEkrana.izIgrica = false;
-		Console.SetOut(izlaz);
-	}
-
-	public new void Dispose() { Console.SetOut(konzola); base.Dispose(); }
-
-	/// <summary>What the program printed (Debug.Log, the Android side) since the test began.</summary>
-	protected bool Pise(string tekst) { return izlaz.ToString().Contains(tekst); }
-
 	/// <summary>Loads a mini-game scene, as the mini-games menu does, and runs its first frame.</summary>
 	protected void Udji(int scena)
 	{
@@ -60,8 +43,6 @@ public abstract class MiniIgra : Igra, IDisposable
 		Linija("click Tap");
 	}
 
-	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
-	protected static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
 }
 
 public class WatchOut : MiniIgra
@@ -430,16 +411,6 @@ public class PauzaIKraj : MiniIgra
 
 public class MeniMiniIgara : MiniIgra
 {
-	/// <summary>The first run skips the egg and the tutorial; the next run opens at the pet's living room.</summary>
-	void DoLjubimca()
-	{
-		Linija("wait 8");
-		Linija("click Skip");
-		Linija("wait 1");
-		Pokreni();
-		Linija("wait 8");
-	}
-
 	[Fact]
 	public void MeniVodiUProdavnicuIIgruPovratakIsplacujeNovcice()
 	{

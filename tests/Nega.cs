@@ -2,39 +2,17 @@
 // the return from a mini-game.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class Nega : Igra, IDisposable
+public class Nega : Igra
 {
 	int pozivaPre;
 
-	public Nega() { NoviProces(); }
-
-	public new void Dispose() { NoviProces(); base.Dispose(); }
-
-	/// <summary>A new run starts with the statics as declared.</summary>
-	static void NoviProces()
+	/// <summary>At the pet's living room, counting the calls to the Android side from there on.</summary>
+	void KodLjubimca()
 	{
-		EnergyKontroler.prljavJe = EnergyKontroler.pishkiMuSe = EnergyKontroler.umoranJe = EnergyKontroler.gladanJe = EnergyKontroler.smorenJe = false;
-		EnergyKontroler.bolestanJe = EnergyKontroler.spavaTrenutno = EnergyKontroler.poceoMiniIgricu = EnergyKontroler.napunio_energiju_spavanja = false;
-		kontrolaEkrana.izIgrica = false;
-		PocetniMastermind.IzMastermind = false;
-		Bot_interfejs_Spavaca.jednomPrikaziPoUlaskuUsobu = true;
-		typeof(Komunikacija).GetField("vremePrikazaReklame", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -60f);
-	}
-
-	/// <summary>A save past the egg and the tutorial: the loader brings the game to the pet's living room.</summary>
-	void DoLjubimca()
-	{
-		PlayerPrefs.SetString("pokreniJednomTut", "sss");
-		PlayerPrefs.SetInt("ZaIntro", 1);
-		PlayerPrefs.SetInt("tutorial_zavrsen", 1);
-		PlayerPrefs.SetInt("tutorial_upravo_zavrsen", 2);
-		NoviProces();
-		Pokreni();
-		Linija("wait 8");
+		DoLjubimca();
 		Assert.Equal(1, Application.loadedLevel);
 		pozivaPre = AndroidJavaObject.Pozivi.Count;
 	}
@@ -44,9 +22,7 @@ public class Nega : Igra, IDisposable
 
 	static EnergyKontroler Energija { get { return GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>(); } }
 	static int[] Potrebe { get { EnergyKontroler e = Energija; return new[] { e.Get_Enerija_Dnevna(), e.Get_Enerija_Kuhinja(), e.Get_Enerija_Zdravlje(), e.Get_Enerija_Spavaca() }; } }
-	static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
 	static int Animacija { get { return GameObject.Find("Avatar").GetComponent<Animator>().GetInteger("IndeksAnim"); } }
-	static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
 	string[] NoviPozivi { get { return AndroidJavaObject.Pozivi.Skip(pozivaPre).ToArray(); } }
 	static string[] Aktivni(params string[] imena) { return imena.Where(Aktivan).ToArray(); }
 	static readonly string[] Sobe = { "Dnevna_Soba", "Kuhinja_Soba", "Zdravlje_Soba", "Spavaca_Soba" };
@@ -54,7 +30,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void SobeIduUKruguSaTrakomProcentomITablom()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Assert.Contains("TitleTablaNaDole", GameObject.Find("Dnevna_Soba/Naslov/Tabla").GetComponent<Animation>().Pustene);
 		// The first visit of each room with a hint shows it: 0 living room, 1 kitchen, 3 bedroom.
 		Assert.Equal(new[] { "Bot_interfejs_Dnevna", "Oblacic0" }, Aktivni("Bot_interfejs_Dnevna", "Oblacic0", "Oblacic1", "Oblacic3"));
@@ -90,7 +66,7 @@ public class Nega : Igra, IDisposable
 	{
 		PlayerPrefs.SetInt("EnergijaSobaIgra", 0);
 		PlayerPrefs.SetInt("EnergijaKuhinja", 10);
-		DoLjubimca();
+		KodLjubimca();
 		Linija("wait 12");
 		Assert.Equal(new[] { 0, 10, 65, 85 }, Potrebe);
 		Linija("wait 8");
@@ -110,7 +86,7 @@ public class Nega : Igra, IDisposable
 	public void PauzaCuvaPotrebeIZakazujeJedanPodsetnikZaPrvuKojaSePrazni()
 	{
 		PlayerPrefs.SetInt("EnergijaKupatilo", 5);
-		DoLjubimca();
+		KodLjubimca();
 		Linija("pause");
 		Assert.Equal(new[] { 25, 55, 5, 85 }, new[] { "EnergijaSobaIgra", "EnergijaKuhinja", "EnergijaKupatilo", "EnergijaSpavacaSoba" }.Select(k => PlayerPrefs.GetInt(k)));
 		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
@@ -131,7 +107,7 @@ public class Nega : Igra, IDisposable
 			Environment.SetEnvironmentVariable("TZ", pomak >= 0 ? "Etc/GMT-" + pomak : "Etc/GMT+" + -pomak);
 			TimeZoneInfo.ClearCachedData();
 			foreach (string k in new[] { "EnergijaSobaIgra", "EnergijaKuhinja", "EnergijaKupatilo", "EnergijaSpavacaSoba" }) PlayerPrefs.SetInt(k, 100);
-			DoLjubimca();
+			KodLjubimca();
 			EnergyKontroler e = Energija;
 			e.sekundeZaSmanjenjeDnevna = e.sekundeZaSmanjenjeKuhinja = e.sekundeZaSmanjenjeKupatilo = e.sekundeZaSmanjenjeSpavaca = 500;
 			Linija("pause");
@@ -147,7 +123,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void PovratakNadoknadiOdsustvoGovnaPosleOsamIsesnaestSatiBolestPosleDanaIPol()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Linija("pause");
 		Odsutan(0.2);
 		Linija("resume");
@@ -179,9 +155,9 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void PosleDvaDanaBolestanITermometarIGovnaOstajuDokSeNeOciste()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Odsutan(48);
-		DoLjubimca();
+		KodLjubimca();
 		Assert.Contains("Otkazi_sve_notifikacije()", AndroidJavaObject.Pozivi);
 		Assert.True(EnergyKontroler.bolestanJe && Aktivan("toplomer") && Aktivan("govno_1") && Aktivan("govno_2"));
 		Assert.Equal(new[] { 0, 0, 0, 0 }, Potrebe);
@@ -192,7 +168,7 @@ public class Nega : Igra, IDisposable
 		// Sent to the background and closed there, then started again: the saved flags bring back the sickness
 		// and the poop not cleaned.
 		Linija("pause");
-		DoLjubimca();
+		KodLjubimca();
 		Assert.True(EnergyKontroler.bolestanJe && Aktivan("toplomer") && Aktivan("govno_1"));
 		Assert.False(Aktivan("govno_2"));
 		Linija("wait 2");
@@ -207,7 +183,7 @@ public class Nega : Igra, IDisposable
 		zaliha[0] = 1;
 		zaliha[12] = 2;
 		PlayerPrefsX.SetIntArray("namirnice", zaliha);
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_kuhinja");
 		Assert.Equal("1", Tekst("tekst_ispod_namirnice"));
 		Linija("click dugme_sledeci_item");
@@ -234,7 +210,7 @@ public class Nega : Igra, IDisposable
 		zaliha[0] = 2;
 		PlayerPrefsX.SetIntArray("namirnice", zaliha);
 		PlayerPrefs.SetInt("EnergijaKuhinja", 97);
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_kuhinja");
 		Linija("drag dugme_item Avatar");
 		Assert.Equal(100, Energija.Get_Enerija_Kuhinja());
@@ -251,7 +227,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void ProdavnicaHraneNaplacujeZakljucanoINedovoljnoNovcicaIVracaZvuke()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_kuhinja");
 		Linija("click dugme_kupovina_namirnica");
 		Assert.True(Aktivan("Grad_Ekran"));
@@ -289,7 +265,7 @@ public class Nega : Igra, IDisposable
 	public void KupatiloToaletSapunIspiranjeINagradaKadJePaloIspodPedeset()
 	{
 		PlayerPrefs.SetInt("EnergijaKupatilo", 30);
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_health");
 		Linija("click dugme_sapun");
 		Assert.Equal(75, Energija.Get_Enerija_Zdravlje());
@@ -334,7 +310,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void SvetloUspavljujeSpavanjePuniPaBudiIPesmaSePustaIGasi()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_spavanje");
 		Assert.True(Aktivan("Oblacic3"));
 		Linija("click dugme_svetlo");
@@ -373,7 +349,7 @@ public class Nega : Igra, IDisposable
 	public void PreumornomSeNudiNapitakSpavacaIliGrad()
 	{
 		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_mini_games");
 		Linija("click Dugme2");
 		Assert.Equal("0", Tekst("kolicina_napitaka"));
@@ -403,7 +379,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void DnevnaSobaIgreKlavirIKovcezicSaVideom()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_mini_games");
 		Assert.True(Aktivan("Mini_Games_Ekran"));
 		Assert.Empty(Aktivni(Sobe));
@@ -435,7 +411,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void UvoSlusaPetSekundiPaLjubimacPonavljaABezDozvoleTost()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click Dugme_Slusaj");
 		Linija("click Dugme_Slusaj");
 		Assert.Equal(2, NoviPozivi.Count(p => p == "CheckMicPermision(\"aaa\")"));
@@ -459,7 +435,7 @@ public class Nega : Igra, IDisposable
 	[Fact]
 	public void PovratakIzMiniIgreDajeNovciceXPIMenjaPotrebe()
 	{
-		DoLjubimca();
+		KodLjubimca();
 		Linija("click dugme_mini_games");
 		Linija("click Dugme6");
 		Linija("wait 0.05");

@@ -2,44 +2,21 @@
 // The Android side grants nothing: a purchase or a reward comes only as the message the activity would send.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class Novcici : Igra, IDisposable
+public class Novcici : Igra
 {
-	public Novcici() { Ocisti(); }
-
-	public new void Dispose() { Ocisti(); base.Dispose(); }
-
-	/// <summary>A new run starts with the statics as declared.</summary>
-	static void Ocisti()
-	{
-		Komunikacija.ima_facebook_app = Komunikacija.ima_twitter_app = Komunikacija.ima_instagram_app = Komunikacija.ima_vk_app = Komunikacija.ima_youtube_app = false;
-		Komunikacija.prosoPredPermisijuZaNotifikacije = Komunikacija.prosoPermisijuZaNotifikacije = false;
-		typeof(Komunikacija).GetField("vremePrikazaReklame", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -60f);
-		TopInterfejs.prikaziPumpUpDijalog = false;
-		UpdateBanner.brojUlazaka = 0;
-		kontrolaEkrana.izIgrica = false;
-		AudioListener.volume = 1f;
-		AndroidJavaObject.Pozivi.Clear();
-	}
-
 	/// <summary>The first run after the tutorial, at the living room.</summary>
 	void DoSobe()
 	{
-		PlayerPrefs.SetString("pokreniJednomTut", "sss");
-		PlayerPrefs.SetInt("ZaIntro", 1);
-		PlayerPrefs.SetInt("tutorial_zavrsen", 1);
-		PlayerPrefs.SetInt("tutorial_upravo_zavrsen", 2);
-		PonovoDoSobe();
+		DoLjubimca();
 		AndroidJavaObject.Pozivi.Clear();
 	}
 
 	/// <summary>A later run of the program on the same saves, up to the living room.</summary>
 	void PonovoDoSobe()
 	{
-		Ocisti();
 		Pokreni();
 		Linija("wait 8");
 	}
@@ -52,8 +29,6 @@ public class Novcici : Igra, IDisposable
 		Linija("resume");
 	}
 
-	static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
-	static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
 	static int Stanje { get { return PlayerPrefs.GetInt("broj_novcica"); } }
 	static int Poziva(string poziv) { return AndroidJavaObject.Pozivi.Count(p => p == poziv); }
 	static Shop_Ekran Shop { get { return GameObject.Find("Shop_Ekran").GetComponent<Shop_Ekran>(); } }
@@ -369,7 +344,6 @@ public class Novcici : Igra, IDisposable
 		Assert.Contains("Proveri_Net_za_Rate()", AndroidJavaObject.Pozivi);
 		Assert.False(Aktivan("RateDijalog_1"));
 		// The Android side answers the check, asked as the scene loads, before the scene starts.
-		Ocisti();
 		Pokreni();
 		for (int i = 0; i < 600 && Application.loadedLevel != 1; i++) Program.Cekaj(1f / 30);
 		Linija("native Komunikacija Ima_Net_za_rate online");
@@ -427,7 +401,6 @@ public class Novcici : Igra, IDisposable
 	public void PojacajZvukPosleNativnePorukeNaSledecemUlasku()
 	{
 		DoSobe();
-		Ocisti();
 		Pokreni();
 		Linija("native Komunikacija PumpUpVolume x");
 		Linija("wait 8");

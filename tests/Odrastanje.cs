@@ -8,13 +8,6 @@ using Xunit;
 
 public class Odrastanje : Igra
 {
-	public Odrastanje()
-	{
-		// A new run starts with the statics as declared.
-		kontrolaEkrana.izIgrica = false;
-		EnergyKontroler.spavaTrenutno = false;
-	}
-
 	/// <summary>A save past the egg and the tutorial, at a level with XP gathered on it and a size.</summary>
 	static void Sacuvano(int nivo, int xp, int velicina)
 	{
@@ -53,8 +46,6 @@ public class Odrastanje : Igra
 	}
 
 	const string Avatar = "Karakter_Holder/Karakter/Avatar/";
-	static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
-	static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
 	static Color Boja(string ime) { return GameObject.Find(ime).GetComponent<SpriteRenderer>().color; }
 	static Color Hex(int rgb) { return new Color(((rgb >> 16) & 255) / 255f, ((rgb >> 8) & 255) / 255f, (rgb & 255) / 255f); }
 	static Leveli_Glavna Leveli { get { return GameObject.Find("Leveli_Glavna").GetComponent<Leveli_Glavna>(); } }

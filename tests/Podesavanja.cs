@@ -8,28 +8,9 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-public class PodesavanjaIgre : Igra, IDisposable
+public class PodesavanjaIgre : Igra
 {
 	const string Privatnost = "http://example-studio.example/privacy-policy/";
-	readonly StringWriter izlaz = new StringWriter();
-	readonly TextWriter konzola = Console.Out;
-
-	public PodesavanjaIgre()
-	{
-		// A new run: nobody is signed in to the games service yet, nothing has reached the Android side.
-		PlayGamesPlatform.Instance?.SignOut();
-		AndroidJavaObject.Pozivi.Clear();
-		Console.SetOut(izlaz);
-	}
-
-	public new void Dispose() { Console.SetOut(konzola); PlayGamesPlatform.Instance?.SignOut(); base.Dispose(); }
-
-	/// <summary>A later run of the program on the same saves.</summary>
-	void Ponovo()
-	{
-		PlayGamesPlatform.Instance?.SignOut();
-		Pokreni();
-	}
 
 	/// <summary>Scene 0 into scene 1: the first time Skip passes the egg and the tutorial, later the loader goes on by itself.</summary>
 	void UScenuJedan(bool prviPut = true)
@@ -48,8 +29,6 @@ public class PodesavanjaIgre : Igra, IDisposable
 		Assert.True(Aktivan("Settings_Ekran"));
 	}
 
-	static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
-	bool Pise(string tekst) { return izlaz.ToString().Contains(tekst); }
 	static bool Pozvano(string poziv) { return AndroidJavaObject.Pozivi.Contains(poziv); }
 	string SacuvaneIgre { get { return Path.Combine(folder, "SavedGames"); } }
 	static Spisak_Tekstova Jezik { get { return GameObject.Find("Lokalizacija").GetComponent<Spisak_Tekstova>(); } }
@@ -100,7 +79,7 @@ public class PodesavanjaIgre : Igra, IDisposable
 		PlayerPrefs.SetInt("sound_on", 2);
 		PlayerPrefs.SetInt("notifications_on", 0);
 		PlayerPrefs.SetInt("widget_on", 1);
-		Ponovo();
+		Pokreni();
 		Assert.True(Pozvano("Ukljuci_Widget()"));
 		UScenuJedan(false);
 		Assert.False(Podesavanja.sound_on);
@@ -146,7 +125,7 @@ public class PodesavanjaIgre : Igra, IDisposable
 		Assert.True(Aktivan("Settings_Ekran"));
 		Assert.True(Aktivan("Zastavica1"));
 		Assert.False(Aktivan("Zastavica0"));
-		Ponovo();
+		Pokreni();
 		UScenuJedan(false);
 		Assert.Equal("SALON", Jezik.tekstovi[0].transform_teksta.GetComponent<TextMesh>().text);
 		Assert.Equal("BÉBÉ", Spisak_Tekstova.niz_imena_velicina[0]);
@@ -280,7 +259,7 @@ public class PodesavanjaIgre : Igra, IDisposable
 
 		// Signed in when leaving, signed in again at the next start.
 		Linija("click Polje_cool_stuff");
-		Ponovo();
+		Pokreni();
 		UScenuJedan(false);
 		Assert.True(Social.localUser.authenticated);
 		OtvoriPodesavanja();
@@ -363,7 +342,7 @@ public class PodesavanjaIgre : Igra, IDisposable
 		Linija("click dugme_Save");
 
 		PlayerPrefs.SetInt("broj_novcica", 5);
-		Ponovo();
+		Pokreni();
 		UScenuJedan(false);
 		OtvoriPodesavanja();
 		Linija("click Dugme_Yes");

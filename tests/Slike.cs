@@ -5,26 +5,15 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Slike : Igra, IDisposable
+public class Slike : Igra
 {
 	string Fascikla { get { return Path.Combine(folder, "My Gu"); } }
 	ZadnjiEkranSkripta Ekran { get { return GameObject.Find("Slikanje_Holder").transform.GetChild(0).GetComponent<ZadnjiEkranSkripta>(); } }
 	/// <summary>The width of the photo on the visible board tells which file it is.</summary>
 	int Prikazana { get { return Ekran.mat_slike.mainTexture.width; } }
-	static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
 	/// <summary>The living room's title board, which photo mode hides.</summary>
 	static bool Tabla() { return GameObject.Find("Dnevna_Soba").transform.GetChild(1).GetChild(0).gameObject.activeSelf; }
 
-	public Slike() { Ocisti(); }
-	void IDisposable.Dispose() { Ocisti(); Dispose(); }
-	// The installed-app flags and the recording state are statics of the game: each test starts and leaves them cleared.
-	static void Ocisti() { Komunikacija.ima_facebook_app = Komunikacija.ima_twitter_app = Komunikacija.ima_instagram_app = KamcordKontrola.snimaSe = false; }
-
-	void Soba1()
-	{
-		PlayerPrefs.SetString("pokreniJednomTut", "sss"); PlayerPrefs.SetInt("ZaIntro", 1); PlayerPrefs.SetInt("tutorial_zavrsen", 1); PlayerPrefs.SetInt("tutorial_upravo_zavrsen", 2);
-		Pokreni(); Linija("wait 8");
-	}
 	/// <summary>A photo taken earlier, as a PNG of the given width.</summary>
 	void Stara(string ime, int sirina)
 	{
@@ -42,7 +31,7 @@ public class Slike : Igra, IDisposable
 	[Fact]
 	public void SlikanjeSkrivaInterfejsCuvaSlikuIPrikazujeJe()
 	{
-		Soba1();
+		DoLjubimca();
 		Linija("click dugme_slikaj");
 		Assert.False(Aktivan("Interfejs") || Aktivan("Bottom_Interfejs") || Aktivan("dugme_close") || Aktivan("dugme_delete"));
 		Assert.False(Tabla());
@@ -68,7 +57,7 @@ public class Slike : Igra, IDisposable
 	public void SledecaIBrisanjeIduKrozSlike()
 	{
 		Stara("Photo0a.igo", 10);
-		Soba1();
+		DoLjubimca();
 		Slikaj();
 		Klik("dugme_sledeca_slika");
 		Assert.Equal(10, Prikazana);
@@ -84,7 +73,7 @@ public class Slike : Igra, IDisposable
 		Stara("Photo0a.igo", 10);
 		Stara("Photo0b.igo", 11);
 		Stara("2020-01-01-000000.igo", 13);
-		Soba1();
+		DoLjubimca();
 		int[] stare = Redom();
 		Slikaj();
 		Assert.Equal(Screen.width, Prikazana);
@@ -105,7 +94,7 @@ public class Slike : Igra, IDisposable
 	{
 		Stara("Photo0a.igo", 10);
 		Stara("Photo0b.igo", 11);
-		Soba1();
+		DoLjubimca();
 		int[] stare = Redom();
 		Slikaj();
 		Klik("dugme_sledeca_slika");
@@ -128,7 +117,7 @@ public class Slike : Igra, IDisposable
 	{
 		Stara("Photo0a.igo", 10);
 		Stara("Photo0b.igo", 11);
-		Soba1();
+		DoLjubimca();
 		Slikaj();
 		Klik("dugme_sledeca_slika");
 		Linija("pause");
@@ -141,7 +130,7 @@ public class Slike : Igra, IDisposable
 	[Fact]
 	public void NastavakBezIjedneSlikeZatvaraEkran()
 	{
-		Soba1();
+		DoLjubimca();
 		Slikaj();
 		Linija("pause");
 		foreach (string f in Directory.GetFiles(Fascikla)) File.Delete(f);
@@ -157,7 +146,7 @@ public class Slike : Igra, IDisposable
 	[InlineData("ImaInstagramApp", "dugme_share_insta", "Share_Photo_Insta(\"", "\")", "Instagram")]
 	public void DeljenjePredajeKompozitInstaliranojAplikaciji(string poruka, string dugme, string poziv, string kraj, string ime)
 	{
-		Soba1();
+		DoLjubimca();
 		Linija("native Komunikacija " + poruka + " x");
 		Slikaj();
 		Assert.Equal(new[] { "dugme_delete", dugme }, Ekran.dugmici.Where(d => d.gameObject.activeSelf).Select(d => d.name));
@@ -174,7 +163,7 @@ public class Slike : Igra, IDisposable
 	[Fact]
 	public void KompozitJeOkvirRazvucenNaSirinuEkranaPrekoDnaSlike()
 	{
-		Soba1();
+		DoLjubimca();
 		Linija("native Komunikacija ImaFacebookApp x");
 		Slikaj();
 		// The frame: left column opaque red, right column clear.
@@ -200,7 +189,7 @@ public class Slike : Igra, IDisposable
 	[Fact]
 	public void SkrivenoDugmeZaDeljenjeSePojavljujeKadSeAplikacijaNadje()
 	{
-		Soba1();
+		DoLjubimca();
 		Slikaj();
 		Assert.False(Aktivan("dugme_share_twit"));
 		Linija("native Komunikacija ImaTwitterApp x");
@@ -215,12 +204,13 @@ public class Slike : Igra, IDisposable
 	[Fact]
 	public void SnimanjeMenjaStanjeDugmetaIPamtiGaPrekoScene()
 	{
-		Soba1();
+		DoLjubimca();
 		Animator ikonica = GameObject.Find("KamcordKontrola").GetComponent<KamcordKontrola>().recordIco;
 		Linija("click dugme_kamcord");
 		Assert.True(KamcordKontrola.snimaSe);
 		Assert.True(ikonica.GetBool("snima"));
-		Soba1();
+		Application.LoadLevel(1);
+		Linija("wait 0.1");
 		ikonica = GameObject.Find("KamcordKontrola").GetComponent<KamcordKontrola>().recordIco;
 		Assert.True(ikonica.GetBool("snima"));
 		int pre = AndroidJavaObject.Pozivi.Count;
