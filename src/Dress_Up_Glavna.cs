@@ -100,7 +100,7 @@ public class Dress_Up_Glavna : MonoBehaviour {
 				element.slicice_za_element = new Slicica[slicice.Count];
 				for (int s = 0; s < slicice.Count; s++) {
 					if (bazeni.Count == s)
-						bazeni.Add (Napravi_Bazen ("Slicica_" + i + "_" + s));
+						bazeni.Add (Napravi_Bazen ("Slicica_" + i + "_" + s, transform));
 					int boja = System.Convert.ToInt32 (slicice [s].Attributes ["c"].Value, 16);
 					element.slicice_za_element [s] = new Slicica ();
 					element.slicice_za_element [s].bazen_iz_koga_se_vade_slicice = bazeni [s];
@@ -113,14 +113,17 @@ public class Dress_Up_Glavna : MonoBehaviour {
 		ProcitajXML ();
 	}
 
-	PoolBoy Napravi_Bazen (string ime) {
+	/// <summary>
+	/// Bazen slicica jednog elementa (i namirnice u Prodavnica_Hrane_I_Pica): neaktivan prefab sa sprajtom.
+	/// </summary>
+	public static PoolBoy Napravi_Bazen (string ime, Transform roditelj) {
 		GameObject prefab = new GameObject (ime);
 		prefab.AddComponent<SpriteRenderer> ();
 		prefab.AddComponent<PoolKapUMoru> ();
 		prefab.SetActive (false);
-		prefab.transform.parent = transform;
+		prefab.transform.parent = roditelj;
 		PoolBoy bazen = new GameObject ("Bazen_" + ime).AddComponent<PoolBoy> ();
-		bazen.transform.parent = transform;
+		bazen.transform.parent = roditelj;
 		bazen.prefab_objekta = prefab;
 		return bazen;
 	}

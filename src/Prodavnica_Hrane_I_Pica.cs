@@ -50,22 +50,10 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
 				item.cena = int.Parse (itemi [j].Attributes ["cena"].Value);
 				item.procenat = int.Parse (itemi [j].Attributes ["procenat"].Value);
 				item.nivo_na_kome_se_otkljucava = int.Parse (itemi [j].Attributes ["nivo"].Value);
-				item.bazen_iz_koga_se_vade_slicice = Napravi_Bazen ("Namirnica_" + i + "_" + j);
+				item.bazen_iz_koga_se_vade_slicice = Dress_Up_Glavna.Napravi_Bazen ("Namirnica_" + i + "_" + j, transform);
 				kategorije_ [i].itemi [j] = item;
 			}
 		}
-	}
-
-	PoolBoy Napravi_Bazen (string ime) {
-		GameObject prefab = new GameObject (ime);
-		prefab.AddComponent<SpriteRenderer> ();
-		prefab.AddComponent<PoolKapUMoru> ();
-		prefab.SetActive (false);
-		prefab.transform.parent = transform;
-		PoolBoy bazen = new GameObject ("Bazen_" + ime).AddComponent<PoolBoy> ();
-		bazen.transform.parent = transform;
-		bazen.prefab_objekta = prefab;
-		return bazen;
 	}
 
 	public void Selektovana_kategorija (int indeks) {
