@@ -429,6 +429,15 @@ public class Nega : Igra
 		Linija("wait 5.5");
 		Assert.True(Aktivan("ikonica_uvo") && !Aktivan("Mikrofon_2D_pet"));
 		Assert.Equal(0, Animacija);
+		// Granted now: a tap listens at once; refused again, the taps only toast.
+		Linija("click Dugme_Slusaj");
+		Assert.True(Aktivan("Mikrofon_2D_pet") && Aktivan("ikonica_slusa"));
+		Linija("wait 11");
+		Linija("native Komunikacija NemaPermisiju microphone");
+		Linija("click Dugme_Slusaj");
+		Linija("click Dugme_Slusaj");
+		Assert.True(Aktivan("ikonica_uvo") && !Aktivan("Mikrofon_2D_pet"));
+		Assert.Equal(2, NoviPozivi.Count(p => p.StartsWith("Toastuj")));
 		Assert.Empty(Engine.Izuzeci);
 	}
 

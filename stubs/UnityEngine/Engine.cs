@@ -324,6 +324,7 @@ namespace UnityEngine
 		/// <summary>Delivers a message from the native side to an object, as UnitySendMessage does, at the start of the next frame.</summary>
 		public static void NativnaPoruka(string objekat, string metod, string arg)
 		{
+			if (arg == "microphone" && (metod == "ImaPermisiju" || metod == "NemaPermisiju")) AndroidJavaObject.mikrofon = metod == "ImaPermisiju";
 			zaSledeciFrejm.Add(() =>
 			{
 				GameObject g = GameObject.Find(objekat);

@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine (UnityEngine): the device and the native side. AndroidJavaClass/AndroidJavaObject stand for the
-// Android activity: each call is printed on one line and answered with nothing (no purchase, no ad, no permission);
+// Android activity: each call is printed on one line and answered with nothing (no purchase, no ad), but for the microphone
+// check, which answers the permission that the Android side last reported;
 // the microphone records silence; WWW makes a real HTTP request; ScreenCapture writes a PNG of the blank screen.
 using System;
 using System.Collections.Generic;
@@ -23,6 +24,8 @@ namespace UnityEngine
 		{
 			{ "UpaljenUnity", new[] { "Komunikacija", "NemaPermisiju", "microphone" } },
 		};
+		/// <summary>The microphone permission, as the Android side last reported it (ImaPermisiju / NemaPermisiju).</summary>
+		internal static bool mikrofon;
 		public void Call(string metod, params object[] args)
 		{
 			Zapisi(metod + "(" + Argumenti(args) + ")");
@@ -31,6 +34,7 @@ namespace UnityEngine
 		public T Call<T>(string metod, params object[] args)
 		{
 			Zapisi(metod + "(" + Argumenti(args) + ")");
+			if (metod == "CheckMicPermision") return (T)(object)mikrofon;
 			if (typeof(T) == typeof(AndroidJavaObject) && metod.StartsWith("get") && !metod.StartsWith("getLaunchIntent")) return (T)(object)new AndroidJavaObject(metod.Substring(3));
 			return default(T);
 		}
