@@ -68,6 +68,10 @@ public class SaveGame {
 	}
 
 	public byte[] GetPlayerData () {
+		// EnergyKontroler upisuje energije samo pri pauzi i gasenju, pa ih ovde prvo upise.
+		EnergyKontroler energija = Object.FindObjectOfType<EnergyKontroler> ();
+		if (energija != null)
+			energija.SendMessage ("SacuvajVremenaIzlaz");
 		StringBuilder sb = new StringBuilder ();
 		foreach (string[] k in Postojeci_kljucevi ()) {
 			string vrednost;

@@ -415,7 +415,7 @@ public class MeniMiniIgara : MiniIgra
 	public void MeniVodiUProdavnicuIIgruPovratakIsplacujeNovcice()
 	{
 		DoLjubimca();
-		int hrana = GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>().Get_Enerija_Kuhinja();
+		int hrana = Energija.Get_Enerija_Kuhinja();
 		Linija("click dugme_mini_games");
 		Linija("click Dugme11");
 		Assert.True(Pise("Android: OtvoriLinkIgra(\"market://details?id=com.example.relatedgame.one\")"));
@@ -431,7 +431,7 @@ public class MeniMiniIgara : MiniIgra
 		Assert.Equal(1000 + 1, PlayerPrefs.GetInt("broj_novcica"));
 		Assert.Equal(0, PlayerPrefs.GetInt("dodati_novcici_"));
 		// One game played costs 5 of the kitchen's energy.
-		Assert.Equal(hrana - 5, GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>().Get_Enerija_Kuhinja());
+		Assert.Equal(hrana - 5, Energija.Get_Enerija_Kuhinja());
 	}
 
 	[Fact]

@@ -20,7 +20,6 @@ public class Nega : Igra
 	/// <summary>The time of the last exit, as the game saves it, moved back.</summary>
 	static void Odsutan(double sati) { PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddHours(-sati).ToBinary().ToString()); }
 
-	static EnergyKontroler Energija { get { return GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>(); } }
 	static int[] Potrebe { get { EnergyKontroler e = Energija; return new[] { e.Get_Enerija_Dnevna(), e.Get_Enerija_Kuhinja(), e.Get_Enerija_Zdravlje(), e.Get_Enerija_Spavaca() }; } }
 	static int Animacija { get { return GameObject.Find("Avatar").GetComponent<Animator>().GetInteger("IndeksAnim"); } }
 	string[] NoviPozivi { get { return AndroidJavaObject.Pozivi.Skip(pozivaPre).ToArray(); } }

@@ -279,6 +279,8 @@ public class PodesavanjaIgre : Igra
 		Assert.False(Directory.Exists(SacuvaneIgre));
 		PlayerPrefs.SetInt("broj_novcica", 777);
 		PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", 3725f);
+		// The pet's needs as they are now, not as the last pause wrote them.
+		Energija.DodajEnergijuKuhinja(9, 2);
 		Linija("click dugme_Save");
 		string igra = Path.GetFileNameWithoutExtension(Assert.Single(Directory.GetFiles(SacuvaneIgre, "*.bin")));
 		string[] opis = File.ReadAllLines(Path.Combine(SacuvaneIgre, igra + ".txt"));
@@ -296,6 +298,7 @@ public class PodesavanjaIgre : Igra
 		Assert.Equal(777, PlayerPrefs.GetInt("broj_novcica"));
 		UScenuJedan(false);
 		Assert.Equal(777, PlayerPrefs.GetInt("broj_novcica"));
+		Assert.Equal(64, Energija.Get_Enerija_Kuhinja());
 		Assert.Empty(Engine.Izuzeci);
 	}
 

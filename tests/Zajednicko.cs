@@ -57,6 +57,7 @@ public abstract class Igra : IDisposable
 	/// <summary>What the program printed (Debug.Log, the Android side) since the test began.</summary>
 	protected bool Pise(string tekst) { return izlaz.ToString().Contains(tekst); }
 	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
+	protected static EnergyKontroler Energija { get { return GameObject.Find("EnergyKontroler").GetComponent<EnergyKontroler>(); } }
 	protected static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
 
 	public void Dispose() { Console.SetOut(konzola); Engine.Resetuj(); if (Directory.Exists(folder)) Directory.Delete(folder, true); }
