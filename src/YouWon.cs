@@ -62,11 +62,13 @@ public class YouWon : MonoBehaviour {
                 
             if(Klik.transform == iksic.transform)
             {
+                    kontrolaEkrana.izIgrica = true;
                     Time.timeScale = 1;
                     PlayerPrefs.SetInt ("skor", 0);
                     Application.LoadLevel (0);
 			} else if (Klik.transform == DugmeContinue.transform)
             {
+					kontrolaEkrana.izIgrica = true;
 					if (!(this.gameObject.name == "YouLost"))
 					{
                     Time.timeScale = 1;
@@ -107,6 +109,7 @@ public class YouWon : MonoBehaviour {
 					stanje = 0;
 				GameObject.Find ("Kupi").SendMessage ("Obustavi");
 				} else {
+					kontrolaEkrana.izIgrica = true;
 					Time.timeScale = 1;
 					PlayerPrefs.SetInt ("skor", 0);
 					Application.LoadLevel (0);

@@ -163,6 +163,7 @@ public class Mastermind : MiniIgra
 	[Fact]
 	public void MeniPaPobedaPrikazujeRezultatINovcice()
 	{
+		DoLjubimca();
 		Meni();
 		Assert.True(Aktivan("PocetniMastermind"));
 		Linija("click LeaderboardDugme");
@@ -178,6 +179,10 @@ public class Mastermind : MiniIgra
 		Assert.Equal(2, PlayerPrefs.GetInt("dodati_novcici_"));
 		Linija("click Iksic");
 		Assert.Equal(0, Application.loadedLevel);
+		// Back at the pet as from any mini-game: the win's coins are paid.
+		Linija("wait 9");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(1000 + 2, PlayerPrefs.GetInt("broj_novcica"));
 		Assert.Empty(Engine.Izuzeci);
 	}
 
