@@ -5,7 +5,8 @@ using System.Collections;
 /// Nivo i XP ljubimca. Za prelaz sa nivoa n na n+1 treba 100 * n XP-a. Na svakih 5 nivoa ljubimac
 /// poraste za jednu velicinu (Spisak_Tekstova.niz_imena_velicina, 6 velicina). U PlayerPrefs su
 /// "lvl_igraca" (nivo), "xp_igraca" (XP skupljen na tom nivou) i "velicina_igraca" (poslednja
-/// prikazana velicina). Novi nivo se prikaze tek kad neko pozove UkljuciReachedLevel.
+/// prikazana velicina) i "dostignut_nivo" (1 dok novi nivo ceka prikaz, i kad se scena napusti pre
+/// prikaza). Novi nivo se prikaze tek kad neko pozove UkljuciReachedLevel.
 /// </summary>
 public class Leveli_Glavna : MonoBehaviour {
 
@@ -27,6 +28,7 @@ public class Leveli_Glavna : MonoBehaviour {
 		trenutni_nivo = PlayerPrefs.GetInt("lvl_igraca", 1);
 		xp = PlayerPrefs.GetInt("xp_igraca", 0);
 		velicina = PlayerPrefs.GetInt("velicina_igraca", 0);
+		dostignut_nivo = PlayerPrefs.GetInt("dostignut_nivo") == 1;
 		Update_uj_tekstove_za_velicinu();
 	}
 
@@ -44,6 +46,7 @@ public class Leveli_Glavna : MonoBehaviour {
 			xp -= 100 * trenutni_nivo;
 			trenutni_nivo++;
 			dostignut_nivo = true;
+			PlayerPrefs.SetInt("dostignut_nivo", 1);
 		}
 		PlayerPrefs.SetInt("lvl_igraca", trenutni_nivo);
 		PlayerPrefs.SetInt("xp_igraca", xp);
@@ -66,6 +69,7 @@ public class Leveli_Glavna : MonoBehaviour {
 	IEnumerator Prikazi_Dostignut_Nivo(float vreme)
 	{
 		yield return new WaitForSeconds(vreme);
+		PlayerPrefs.SetInt("dostignut_nivo", 0);
 		int nova_velicina = Velicina_Za_Nivo(trenutni_nivo);
 		if (nova_velicina > velicina)
 		{

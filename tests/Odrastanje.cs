@@ -87,6 +87,22 @@ public class Odrastanje : Igra
 	}
 
 	[Fact]
+	public void NoviNivoCekaPovratakKadSeScenaNapustiPrePrikaza()
+	{
+		// The return's 5 XP reach level 2; Mastermind is opened before the screen shows, and left again.
+		IzIgre(1, 95);
+		Linija("wait 0.6");
+		Linija("click Dugme6");
+		Linija("wait 0.05");
+		Linija("click Tutorijal");
+		Linija("click DugmePauza");
+		Linija("click Quit");
+		Linija("wait 2");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Aktivan("Level_up_Ekran"));
+	}
+
+	[Fact]
 	public void PorasliLjubimacUSvojojOdeciPosleDveSekundeVodiNaNoviNivoISvakiPutCeka()
 	{
 		PlayerPrefs.SetInt("Dress_Boje_Tela_kategorija", 2);
