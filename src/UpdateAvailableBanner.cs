@@ -7,6 +7,7 @@ public class UpdateAvailableBanner : MonoBehaviour
     void OnEnable()
     {
         // The 200-second auto-close is restarted each time the banner is enabled.
+        zatvara = false;
         StartCoroutine(IskljuciPosleSek(zivot_banera));
     }
 

@@ -439,6 +439,11 @@ public class Novcici : Igra
 		Assert.Equal(1, Poziva("UpdateUjIgru()"));
 		Linija("wait 1");
 		Assert.False(Aktivan("UpdateAvailableBanner"));
+		// Shown again in the same scene: Install closes it again.
+		Linija("native Komunikacija ImaUpdate x");
+		Linija("click DugmeInstall");
+		Linija("wait 1");
+		Assert.False(Aktivan("UpdateAvailableBanner"));
 	}
 
 	[Fact]
