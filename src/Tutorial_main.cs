@@ -441,11 +441,13 @@ public class Tutorial_main : MonoBehaviour
             Deaktiviraj_Sve_Ruke();
         }
     }
+    bool spava;
     /// <summary>
     /// Clears bubbles and hands first so nothing points during the sleep animation.
     /// </summary>
     void Spavanjac()
     {
+        spava = true;
         Deaktiviraj_Sve_speech_bubbles();
        
         Deaktiviraj_Sve_Ruke();
@@ -649,7 +651,7 @@ public class Tutorial_main : MonoBehaviour
                     {
                         if (odspavao)
                             Budjenje();
-                        else
+                        else if (!spava)
                             Spavanjac();
                     }
                 }

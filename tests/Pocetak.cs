@@ -36,8 +36,10 @@ public class Pocetak : Igra
 		Izlegni();
 		foreach (string linija in new[] { "wait 7", "click Dugme_Kuhinja", "click Kuhinja_Bottom_interfejs", "wait 4",
 			"click Dugme_Zdravlje", "click Zdravlje_Soba_Bottom_interfejs", "wait 4", "click Dugme_dnevna_soba", "click Dnevna_Soba_Bottom_interfejs", "wait 4",
-			"click Dugme_Spavaca_Soba", "click Spavaca_Soba_Bottom_interfejs", "wait 4" })
+			"click Dugme_Spavaca_Soba", "click Spavaca_Soba_Bottom_interfejs", "wait 1", "click Spavaca_Soba_Bottom_interfejs", "wait 3" })
 			Linija(linija);
+		// A tap during the sleep does nothing: one fill, full when it ends.
+		Assert.Equal(1, izlaz.ToString().Split("Spavanjac").Length - 1);
 		Assert.Equal(0, PlayerPrefs.GetInt("tutorial_zavrsen"));
 		Linija("click Spavaca_Soba_Bottom_interfejs");
 		Linija("wait 4");

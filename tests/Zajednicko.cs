@@ -11,7 +11,7 @@ using Xunit;
 public abstract class Igra : IDisposable
 {
 	protected readonly string folder = Path.Combine(Path.GetTempPath(), "pet-test-" + Guid.NewGuid().ToString("N"));
-	readonly StringWriter izlaz = new StringWriter();
+	protected readonly StringWriter izlaz = new StringWriter();
 	readonly TextWriter konzola = Console.Out;
 
 	// The statics of the game, its plug-ins and the engine as a new process has them, taken before the first run.
