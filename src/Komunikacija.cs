@@ -1321,7 +1321,7 @@ public class Komunikacija : MonoBehaviour
 				androidJavaObject.Call("RazneFunkcije", new object[]
 				{
 					arg,
-					PlayerPrefs.GetString("language", "Engleski")
+					PlayerPrefs.GetString("setovan_jezik", "Engleski")
 				});
 			}
 		}

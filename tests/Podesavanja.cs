@@ -126,6 +126,10 @@ public class PodesavanjaIgre : Igra
 		Assert.True(Aktivan("Zastavica1"));
 		Assert.False(Aktivan("Zastavica0"));
 		Pokreni();
+		// The microphone screen asks the Android side for the permission in the chosen language.
+		Linija("native Komunikacija PrikaziPrviDijalog microphone");
+		Linija("click Dugme_OK");
+		Assert.True(Pozvano("RazneFunkcije(\"PozoviPermisijuMicrophone\", \"Francuski\")"));
 		UScenuJedan(false);
 		Assert.Equal("SALON", Jezik.tekstovi[0].transform_teksta.GetComponent<TextMesh>().text);
 		Assert.Equal("BÉBÉ", Spisak_Tekstova.niz_imena_velicina[0]);
