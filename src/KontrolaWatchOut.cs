@@ -333,12 +333,13 @@ public class KontrolaWatchOut : MonoBehaviour {
 	
 	public void PocniOpet()
 	{
+		Kraj=false;
 		VratiPozicije();
 		broj=0;
+		Brzina=0.065f;
 		Brojka.text="0";
 		BrojKlikaLevo=0;
 		BrojKlikaDesno=0;
-		Kraj=false;
 	}
 
 	public void KlikLevo()

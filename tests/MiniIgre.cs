@@ -82,6 +82,11 @@ public class WatchOut : MiniIgra
 		x = levi.position.x;
 		Linija("wait 0.01");
 		Assert.Equal(0.075f, levi.position.x - x, 4);
+		// A new round after a death starts from the middle at the first speed.
+		Udarac();
+		GameObject.Find("Kontrola").SendMessage("PocniOpet");
+		Linija("wait 0.01");
+		Assert.Equal(0.065f, levi.position.x, 4);
 	}
 
 	[Fact]
