@@ -120,8 +120,9 @@ public class Galavana : MonoBehaviour {
     void OnApplicationPause (bool status)
 	{
 		// While an end screen is showing, pausing the app does not open the pause menu.
-		if (!(KrajHolder.activeSelf || KrajHolder2.activeSelf))
+		if (status && !(KrajHolder.activeSelf || KrajHolder2.activeSelf))
 		{
+			Time.timeScale = 0;
 			if (Kliknuto)
 				PlayerPrefs.SetInt ("klik", 1);
 			else
@@ -163,7 +164,7 @@ public class Galavana : MonoBehaviour {
                 {
 
 
-					if(Klik.transform== dugmiciboje[i].transform )
+					if(Klik.transform== dugmiciboje[i].transform && kraj)
 					{
 						// The flag lets one color tap fill only the first empty slot; without it,
 						// one tap would fill every empty slot.

@@ -36,7 +36,7 @@ public class YouWon : MonoBehaviour {
 		} else {
 			PozadinaZaVremeISijalice.SetActive (false);
 			Debug.Log ("pomeri pozadinu za score");
-			Score.transform.localPosition = new Vector3 (Score.transform.position.x, 8.37f, Score.transform.position.z);
+			Score.transform.localPosition = new Vector3 (Score.transform.localPosition.x, 8.37f, Score.transform.localPosition.z);
 			BrojSijalica.text = string.Empty;
 			Vreme.text = string.Empty;
 			VremeThai.text = string.Empty;

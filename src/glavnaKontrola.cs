@@ -127,14 +127,14 @@ public class glavnaKontrola : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds after a 0.5 s delay, so a coin earned right as the round ends may arrive after the end
-	/// screen has copied brojNovcica.
+	/// Counts the coins at once, so the end screen and Quit include a coin earned right as the round
+	/// ends, and shows them after a 0.5 s delay.
 	/// </summary>
 	IEnumerator DodajNovcice(int arg)
 	{
-		yield return new WaitForSeconds (0.5f);
-		
 		brojNovcica+=arg;
+		
+		yield return new WaitForSeconds (0.5f);
 		
 		brojCoinaTXT.text = brojNovcica.ToString ();
 
