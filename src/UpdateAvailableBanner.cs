@@ -47,6 +47,8 @@ public class UpdateAvailableBanner : MonoBehaviour
         // Negative speed plays the drop-in clip backwards. This needs an Animation with a clip
         // named spusti_baner_update.
         GetComponent<Animation>()["spusti_baner_update"].speed = -1.5f;
+        GetComponent<Animation>()["spusti_baner_update"].time = GetComponent<Animation>()["spusti_baner_update"].length;
+        GetComponent<Animation>().Play("spusti_baner_update");
 
         // The wait uses the clip's full length, longer than the reversed play at 1.5x speed.
         yield return new WaitForSeconds(GetComponent<Animation>()["spusti_baner_update"].length);
@@ -63,6 +65,7 @@ public class UpdateAvailableBanner : MonoBehaviour
 
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
 
@@ -73,6 +76,7 @@ public class UpdateAvailableBanner : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))

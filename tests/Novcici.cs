@@ -435,10 +435,13 @@ public class Novcici : Igra
 		Assert.Equal(1, Poziva("ProveriUpdate()"));
 		Linija("native Komunikacija ImaUpdate x");
 		Assert.True(Aktivan("UpdateAvailableBanner"));
+		Animation baner = GameObject.Find("UpdateAvailableBanner").GetComponent<Animation>();
 		Linija("click DugmeInstall");
 		Assert.Equal(1, Poziva("UpdateUjIgru()"));
 		Linija("wait 1");
 		Assert.False(Aktivan("UpdateAvailableBanner"));
+		// It went up by its drop-in clip played backwards.
+		Assert.Equal(new[] { "spusti_baner_update" }, baner.Pustene);
 		// Shown again in the same scene: Install closes it again.
 		Linija("native Komunikacija ImaUpdate x");
 		Linija("click DugmeInstall");
