@@ -425,7 +425,7 @@ public class EmailSubscription : MonoBehaviour {
 					return false;
 				if(second[1].Length < 1) 
 					return false;
-				if(IsNumber(second[1]))
+				if(IsAllNumbers(second[1]))
 					return false;
 				return true;
 			}
