@@ -50,6 +50,7 @@ public class About_us_ekran : MonoBehaviour
 
     private void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
 
@@ -58,6 +59,7 @@ public class About_us_ekran : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))

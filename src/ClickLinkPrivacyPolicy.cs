@@ -18,6 +18,7 @@ public class ClickLinkPrivacyPolicy : MonoBehaviour {
 	// Update вызывается один раз за кадр
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit = new RaycastHit ();
 			if (Physics.Raycast (ray, out hit)) {

@@ -44,6 +44,7 @@ public class Languages_Ekran : MonoBehaviour
 
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
 
@@ -51,6 +52,7 @@ public class Languages_Ekran : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {  // when left mouse button pressed
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))

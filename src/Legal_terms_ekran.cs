@@ -37,6 +37,7 @@ public class Legal_terms_ekran : MonoBehaviour {
 
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira = dugme;
     }
 
@@ -45,6 +46,7 @@ public class Legal_terms_ekran : MonoBehaviour {
        
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
            
              
             RaycastHit hit;

@@ -153,12 +153,14 @@ public class Load_Games_Ekran : MonoBehaviour
     }
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
     void Update ()
     {
         if (Input.GetMouseButtonDown (0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast (ray, out hit))

@@ -177,6 +177,7 @@ public class Settings_Ekran : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit))

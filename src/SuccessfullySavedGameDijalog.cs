@@ -27,6 +27,7 @@ public class SuccessfullySavedGameDijalog : MonoBehaviour {
 		// anything happens.
 		if(Input.GetMouseButtonDown(0)) 
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit))

@@ -43,6 +43,7 @@ public class TryTheseDijalog : MonoBehaviour {
 		// pressed-state swap is not triggered.
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
 			RaycastHit hit;

@@ -53,6 +53,7 @@ public class iCLoudNotAvailableDijalog : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if(Physics.Raycast(ray, out hit)){
