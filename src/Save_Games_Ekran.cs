@@ -192,6 +192,7 @@ public class Save_Games_Ekran : MonoBehaviour {
 
     void Update() {
         if (Input.GetMouseButtonDown(0)) {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit)) {
