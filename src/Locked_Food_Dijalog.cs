@@ -52,7 +52,7 @@ public class Locked_Food_Dijalog : MonoBehaviour {
 	
 	private void Klik_na_dole_na_dugme(Transform dugme)
 	{
-
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira = dugme;		
 	}
 
@@ -60,6 +60,7 @@ public class Locked_Food_Dijalog : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 
 			// obican rajkast
 			Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -111,13 +112,12 @@ public class Locked_Food_Dijalog : MonoBehaviour {
 					Close();
 				}
 				
-				// This branch only closes the dialog; Go_To_Shop is not called from it.
 				if(raycastHit.transform==dugme_Go_to_shop && raycastHit.transform==temp_transform) 
 				{					
 					Zvuci.mZvuci.Pusti_Zvuk_8_();       //sve dugme jednaki zvuk Zvuk_8
 					
 					
-					Close();
+					Go_To_Shop();
 					
 				}
 			}

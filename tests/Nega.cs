@@ -257,6 +257,14 @@ public class Nega : Igra
 		Linija("click dugme_Go_to_shop");
 		Assert.True(Aktivan("Shop_Ekran"));
 		Assert.False(Aktivan("NotEnoughCoinsDijalog"));
+		// Go to shop in the locked-food dialog opens the coin shop too.
+		Linija("click Full_Screen/Shop_Ekran/Polje_exit");
+		Assert.False(Aktivan("Shop_Ekran"));
+		Linija("click Dugme5");
+		Assert.True(Aktivan("Locked_Food_Dijalog"));
+		Linija("click dugme_Go_to_shop");
+		Assert.True(Aktivan("Shop_Ekran"));
+		Assert.False(Aktivan("Locked_Food_Dijalog"));
 		Assert.Empty(Engine.Izuzeci);
 	}
 
