@@ -39,9 +39,11 @@ public class PoolBoy : MonoBehaviour {
 			transform.GetChild(0).gameObject.SetActive(true);
 			AkoImaDecuAktivirajINjih ();
 			
-			// This branch leaves the object parented to the pool, so a repeated call returns the
-			// same object again.
-			return transform.GetChild(0).gameObject;
+			// Handing out takes the object off the pool, as in Aktiviraj, so a repeated call
+			// returns another object.
+			GameObject objekat = transform.GetChild(0).gameObject;
+			objekat.transform.parent = null;
+			return objekat;
 			
 		} else {
 			GameObject objekat = (GameObject)Instantiate(prefab_objekta);

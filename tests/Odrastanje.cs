@@ -206,6 +206,9 @@ public class Odrastanje : Igra
 		Linija("click Full_Screen/Level_up_Ekran/Dugme_2");
 		Assert.True(Aktivan("Grad_Ekran"));
 		Assert.False(Aktivan("Meniji"));
+		// The wall's picture is back in its pool, which hands it out once.
+		PoolBoy bazen = GameObject.Find("Menadzer_Podataka").GetComponent<Menadzer_Podataka>()._Dress_up_Glavna.transform.Find("Bazen_Slicica_292_0").GetComponent<PoolBoy>();
+		Assert.NotSame(bazen.Instanciraj_i_Aktiviraj(), bazen.Instanciraj_i_Aktiviraj());
 		Assert.Empty(Engine.Izuzeci);
 	}
 
