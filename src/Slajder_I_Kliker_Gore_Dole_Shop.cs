@@ -319,6 +319,9 @@ public class Slajder_I_Kliker_Gore_Dole_Shop : MonoBehaviour
                 {
                     brzina_kretanja = 0f;
                     bool_prst_gore = false;
+                    // A flick's target may lie just past an end while the object is still inside;
+                    // it stops on that end.
+                    krajnja_pozicija_objekta_koji_se_pomera.y = Mathf.Clamp(krajnja_pozicija_objekta_koji_se_pomera.y, levo_kraj, desno_kraj);
                     // The position is written exactly only when it differs, ending the glide on
                     // the step with no leftover drift.
                     if (objekat_koji_se_pomera.localPosition != krajnja_pozicija_objekta_koji_se_pomera)

@@ -49,6 +49,7 @@ public class Slajder_i_Kliker : MonoBehaviour {
 	}
 
 	private void Klik_na_dole_na_dugme(Transform dugme){
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira = dugme;
 		temp_transform = dugme;
 	}
@@ -121,6 +122,7 @@ public class Slajder_i_Kliker : MonoBehaviour {
 	
 	private void Update () {
 		if(Input.GetMouseButtonDown(0)){
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			
@@ -362,6 +364,9 @@ public class Slajder_i_Kliker : MonoBehaviour {
 				}else{
 					brzina_kretanja = 0;
 					bool_prst_gore = false;
+					// A fling's target may lie just past an end while the strip is still inside; it
+					// stops on that end.
+					krajnja_pozicija_objekta_koji_se_pomera.x = Mathf.Clamp(krajnja_pozicija_objekta_koji_se_pomera.x, levo_kraj, desno_kraj);
 					
 					
 					if(objekat_koji_se_pomera.localPosition != krajnja_pozicija_objekta_koji_se_pomera){

@@ -242,6 +242,15 @@ public class Novcici : Igra
 		Assert.Equal(new[] { "Video" }.Concat(Paketi).Concat(new[] { "DupliNovcici", "VK", "YouTube", "Lajk", "Lajk2", "Share", "Tvit", "Zaprati" }), Vidljivi());
 		// 14 buttons, 8 in view: the list scrolls 6 steps.
 		Assert.Equal(6f, Shop.SlajderIKliker.GetComponent<Slajder_I_Kliker_Gore_Dole_Shop>().granica_);
+		// Scrolled to a step before the end, a short drag up stops the list on the end, not past it.
+		Transform lista = Shop.SlajderIKliker.GetComponent<Slajder_I_Kliker_Gore_Dole_Shop>().objekat_koji_se_pomera;
+		Linija("drag Paket4 Video");
+		Linija("wait 2");
+		Assert.Equal(5f, lista.localPosition.y);
+		new GameObject("Prst").transform.position = GameObject.Find("Video").transform.position + new Vector3(0, 0.87f, 0);
+		Linija("drag Video Prst");
+		Linija("wait 2");
+		Assert.Equal(6f, lista.localPosition.y);
 		AndroidJavaObject.Pozivi.Clear();
 		foreach (string dugme in new[] { "VK", "YouTube", "Lajk", "Lajk2", "Share", "Tvit", "Zaprati" }) Linija("click " + dugme);
 		Assert.Equal(new[] { "Rusko_Govno()", "YouTubeFja()", "Lajkuj()", "Lajkuj_2()", "ShareUj()", "Tvitni(0)", "Tvitni_Zaprati()" },
