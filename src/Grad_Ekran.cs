@@ -66,6 +66,7 @@ public class Grad_Ekran : MonoBehaviour
     {
         // Stores the pressed button. Release-time code plays the bounce on this transform only
         // while pustena_animacija_dugmeta is true.
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
 
@@ -74,6 +75,7 @@ public class Grad_Ekran : MonoBehaviour
     // On press, only remember which button was hit. Nothing opens until release.
     if (Input.GetMouseButtonDown(0))
     {
+      temp_transform = null;
       Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
       RaycastHit hit;
 
@@ -148,7 +150,7 @@ public class Grad_Ekran : MonoBehaviour
             if (Physics.Raycast(ray, out hit))
             {
                 // The release must hit the same button as the press. If the press missed every
-                // button, temp_transform is null or stale and no category opens.
+                // button, temp_transform is null and no category opens.
                 if (hit.transform == temp_transform)
                 {
                 if (hit.transform == dugme_povrce)

@@ -350,6 +350,7 @@ public class Level_progress_Ekran : MonoBehaviour
 		// release hits that same collider.
 		if (Input.GetMouseButtonDown (0)) 
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit)) 

@@ -352,6 +352,7 @@ public class Level_up_Ekran : MonoBehaviour {
 
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))
@@ -397,8 +398,7 @@ public class Level_up_Ekran : MonoBehaviour {
             if (Physics.Raycast(ray, out hit))
             {
                 // An action runs only if press and release hit the same collider, so dragging off
-                // a button cancels it. temp_transform is not cleared, so a later release on that
-                // same object can fire again without a new press on it.
+                // a button cancels it.
                 if (hit.transform == temp_transform)
                 {
                     if (hit.transform == Polje_exit && dozvoljen_izlaz)

@@ -39,7 +39,7 @@ public class NotEnoughCoinsDijalog : MonoBehaviour {
 	
 	private void Klik_na_dole_na_dugme(Transform dugme)
 	{
-
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira = dugme;		
 	}
 
@@ -47,6 +47,7 @@ public class NotEnoughCoinsDijalog : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 
 			// obican rajkast
 			Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);

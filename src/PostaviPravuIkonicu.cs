@@ -10,7 +10,7 @@ public class PostaviPravuIkonicu : MonoBehaviour {
 	
 	void OnEnable () {
 		if(app_za_proveru_oscar==true){
-			if(Komunikacija.ima_pregnantEmma==true){
+			if(Komunikacija.ima_oscar==true){
 				UkljuciDete(1);
 			}else{
 				UkljuciDete(0);

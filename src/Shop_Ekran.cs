@@ -354,6 +354,7 @@ public class Shop_Ekran : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit))
