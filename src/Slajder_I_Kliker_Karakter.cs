@@ -171,13 +171,13 @@ public class Slajder_I_Kliker_Karakter : MonoBehaviour
                     razlika_po_y > granica_za_klik || razlika_po_y < -granica_za_klik)
                 {
                     potencijalni_klik = false;
-                    // The x test runs first, so if both axes cross the limit on the same frame
-                    // only the horizontal flag is set.
+                    // If both axes cross the limit on the same frame both flags are set, and the
+                    // larger movement decides below.
                     if (razlika_po_x > granica_za_klik || razlika_po_x < -granica_za_klik)
                     {
                         swipe_levo_desno = true;
                     }
-                    else if (razlika_po_y > granica_za_klik || razlika_po_y < -granica_za_klik)
+                    if (razlika_po_y > granica_za_klik || razlika_po_y < -granica_za_klik)
                     {
                         swipe_gore_dole = true;
                     }

@@ -408,6 +408,21 @@ public class Nega : Igra
 	}
 
 	[Fact]
+	public void SwipePrekoLjubimcaPustaAnimacijuVecegPomeraja()
+	{
+		KodLjubimca();
+		// Both axes pass the tap limit on the first frame of the move; the larger one decides.
+		GameObject cilj = new GameObject("Cilj");
+		cilj.transform.position = GameObject.Find("Avatar").transform.position + new Vector3(4f, 6f, 0);
+		Linija("drag Avatar Cilj");
+		Assert.Equal(4, Animacija);
+		cilj.transform.position = GameObject.Find("Avatar").transform.position + new Vector3(-6f, 4f, 0);
+		Linija("drag Avatar Cilj");
+		Assert.Equal(3, Animacija);
+		Assert.Empty(Engine.Izuzeci);
+	}
+
+	[Fact]
 	public void UvoSlusaPetSekundiPaLjubimacPonavljaABezDozvoleTost()
 	{
 		KodLjubimca();
