@@ -24,7 +24,7 @@ public class Songs_Dijalog : MonoBehaviour {
 	public Transform TopInterfejs;
 	/// <summary>
 	/// On first opening, or after a song was stopped, this builds the list. If a song was still
-	/// marked as playing, it rebuilds the list, stops everything and hides the dialog again.
+	/// marked as playing, it rebuilds the list and stops everything, so the dialog opens idle.
 	/// </summary>
 	void OnEnable () {
 		TopInterfejs.GetComponent<TopInterfejs> ().Deaktiviraj_Speech_I_Think_Bubbles ();
@@ -90,9 +90,6 @@ public class Songs_Dijalog : MonoBehaviour {
 
 			// Disabluj sve pesme, Tekst_on, Tekst_off
 			Deaktiviraj_Sve ();
-
-			// Disabling the object inside OnEnable closes the dialog as soon as it opens.
-			gameObject.SetActive (false);
 		}
 
 	}

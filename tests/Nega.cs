@@ -341,6 +341,12 @@ public class Nega : Igra
 		Assert.False(Aktivan("Dijalozi/Songs_Dijalog/Pesma1/Pesmica"));
 		Linija("back");
 		Assert.False(Aktivan("Songs_Dijalog"));
+		// Closed while a song plays, it opens again at the next tap, with the songs stopped.
+		Linija("click dugme_radio");
+		Linija("click Pesma1");
+		Linija("click Dugme_exit");
+		Linija("click dugme_radio");
+		Assert.True(Aktivan("Songs_Dijalog") && !Aktivan("Dijalozi/Songs_Dijalog/Pesma1/Pesmica"));
 		Assert.Empty(Engine.Izuzeci);
 	}
 
