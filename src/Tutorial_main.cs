@@ -82,9 +82,8 @@ public class Tutorial_main : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) == 1) /// ako je reaktiviran tutorial - udji u njega i igraj ga
         {
-            // Stamping 100 stops a later start of this object from taking the replay branch again,
-            // but it also means the later checks against 1 no longer see a replay, so analytics
-            // events fire again.
+            // Stamping 100 stops a later start of this object from taking the replay branch again;
+            // the later checks look for 100, so a replay sends no analytics events.
             PlayerPrefs.SetInt("reaktiviran_tutorial", 100); 
             Debug.Log("Tutorial_main: reaktiviran_tutorial");
            Splash.SetActive(false);
@@ -151,9 +150,8 @@ public class Tutorial_main : MonoBehaviour
         // the step texts suggest; here the second bar is emptied for the hunger prompt.
         Kontroler_Energije_Tutorial.GetComponent<EnergyKontroler_Tutorial>().Setuj_Sve_Vrednosti(100, 0, 100, 100);
 
-        // The step events are sent only when the flag is not 1; during a replay it is 100, so they
-        // are sent then as well.
-        if(PlayerPrefs.GetInt("reaktiviran_tutorial",0) !=1)
+        // The step events are sent only when the flag is not 100, so not during a replay.
+        if(PlayerPrefs.GetInt("reaktiviran_tutorial",0) !=100)
         Komunikacija.Sistem.Eventi("Tutorial_korak 2_Im_hungry");
         Aktiviraj_Speech_Bubble(1);
 
@@ -240,7 +238,7 @@ public class Tutorial_main : MonoBehaviour
     {
         yield return new WaitForSeconds(2f);
 
-        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 1)
+        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 100)
             Komunikacija.Sistem.Eventi("Tutorial_korak 3_Im_dirty");
 
         Kontroler_Energije_Tutorial.GetComponent<EnergyKontroler_Tutorial>().Setuj_Sve_Vrednosti(100, 100, 0, 100);
@@ -320,7 +318,7 @@ public class Tutorial_main : MonoBehaviour
     IEnumerator Cekaj_Cetvrti_korak()
     {
         yield return new WaitForSeconds(1f);
-        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 1)
+        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 100)
             Komunikacija.Sistem.Eventi("Tutorial_korak 4_Play_with_me");
         Aktiviraj_Speech_Bubble(4);
 
@@ -393,7 +391,7 @@ public class Tutorial_main : MonoBehaviour
         Kontroler_Energije_Tutorial.GetComponent<EnergyKontroler_Tutorial>().Setuj_Sve_Vrednosti(100, 100, 100, 0);
         korak_tutoriala = 5;
 
-        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 1)
+        if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 100)
             Komunikacija.Sistem.Eventi("Tutorial_korak 5_Im_sleepy");
 
         yield return new WaitForSeconds(1.5f);
@@ -489,7 +487,7 @@ public class Tutorial_main : MonoBehaviour
     {
         if (odspavao)
         {
-            if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 1)
+            if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 100)
                 Komunikacija.Sistem.Eventi("Tutorial_korak 6_Waking_up");
             Deaktiviraj_Sve_speech_bubbles();
             Deaktiviraj_Sve_Ruke();
@@ -635,7 +633,7 @@ public class Tutorial_main : MonoBehaviour
                     {
                         Zvuci.mZvuci.Pusti_Zvuk_8();
                        
-                        if (PlayerPrefs.GetInt("reaktiviran_tutorial",0) != 1)
+                        if (PlayerPrefs.GetInt("reaktiviran_tutorial",0) != 100)
                             Komunikacija.Sistem.Eventi("Skip_Tutorial");
 
                         Skip();

@@ -190,12 +190,15 @@ public class PodesavanjaIgre : Igra
 		Assert.True(Aktivan("Settings_Ekran"));
 		Assert.False(Aktivan("How_to_play_ekran"));
 		Linija("click Polje_how_to_play");
+		int preskoka = AndroidJavaObject.Pozivi.Count(p => p.Contains("Skip_Tutorial"));
 		Linija("click Dugme1");
 		Assert.Equal(1, PlayerPrefs.GetInt("reaktiviran_tutorial"));
 		Assert.Equal(0, Application.loadedLevel);
 		// The replayed tutorial, skipped, comes back to scene 1, where Settings opens How to play once.
 		Linija("wait 2");
 		Linija("click Skip");
+		// A skipped replay sends no analytics event.
+		Assert.Equal(preskoka, AndroidJavaObject.Pozivi.Count(p => p.Contains("Skip_Tutorial")));
 		Linija("wait 2");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.True(Aktivan("How_to_play_ekran"));
