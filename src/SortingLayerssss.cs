@@ -4,7 +4,7 @@ public class SortingLayerssss : MonoBehaviour {
 
     void OnEnable()
     {
-        for(int i = 0; i < (transform.childCount - 1); i++)
+        for(int i = 0; i < transform.childCount; i++)
         {
             // The under-200 check keeps repeated enables from adding 200 again.
             if(transform.GetChild(i).GetComponent<SpriteRenderer>().sortingOrder < 200)
