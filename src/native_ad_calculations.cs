@@ -68,6 +68,7 @@ public class native_ad_calculations : MonoBehaviour {
     {
         Komunikacija.Sistem.KrajNativeInterstitial();
         SceneManager.sceneLoaded -= OnSceneLoaded;
+        CancelInvoke("PodesiTimeSkale");
 
         Destroy(temp);
         // Time is started again here even if the delayed pause never ran.
