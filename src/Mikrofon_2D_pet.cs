@@ -100,6 +100,9 @@ public class Mikrofon_2D_pet : MonoBehaviour
         // Mutes the mixer group while recording so the live mic signal is not heard; PustiZvuk
         // raises it to 0 dB for playback.
         mixer.SetFloat("pricanjeAtten", -80f);
+        // With no microphone there is nothing to record, so recording is not started.
+        if (Microphone.devices.Length == 0)
+            return;
         selectedDevice = Microphone.devices[0].ToString();
         GetMicCaps();
         vremePaljenja = Time.time;
