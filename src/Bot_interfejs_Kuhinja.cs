@@ -282,11 +282,13 @@ public class Bot_interfejs_Kuhinja : MonoBehaviour {
 
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
     void Update()
     {
         if(Input.GetMouseButtonDown(0)){
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if(Physics.Raycast(ray, out hit)){
@@ -441,7 +443,7 @@ public class Bot_interfejs_Kuhinja : MonoBehaviour {
                                                                                          , 0);
 
             razlika_po_x = Mathf.Abs(Namirnice_Holder.GetChild(indeks_aktivne_namirnice).position.x - Karakter.GetChild(0).transform.position.x);
-            razlika_po_y = Mathf.Abs(-0.6f - Namirnice_Holder.GetChild(indeks_aktivne_namirnice).position.y - Karakter.GetChild(0).transform.position.y);
+            razlika_po_y = Mathf.Abs(-0.6f - Namirnice_Holder.GetChild(indeks_aktivne_namirnice).position.y + Karakter.GetChild(0).transform.position.y);
 
             Karakter.GetComponent<Kontroler_Animacije_Karaktera>().Zaustavi_Animacije();
 
