@@ -284,6 +284,7 @@ public class Bot_interfejs_Spavaca : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                                                                          // Check if the ray hits any collider
             RaycastHit hit;
@@ -437,7 +438,7 @@ public class Bot_interfejs_Spavaca : MonoBehaviour
         // This short wait lets the toggle finish first. The ad index 3 request is made only if the
         // room is still dark.
         yield return new WaitForSeconds(0.02f);
-        if (ukljuceno_svetlo == false)
+        if (ukljuceno_svetlo == false && Komunikacija.Sistem != null)
         {
         Komunikacija.Sistem.Reklame_(3);
 
