@@ -28,6 +28,7 @@ public class MikrofonDijalog : MonoBehaviour {
 
     void Update () {
         if (Input.GetMouseButtonDown(0)) {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
             RaycastHit hit;

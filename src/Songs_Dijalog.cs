@@ -145,6 +145,7 @@ public class Songs_Dijalog : MonoBehaviour {
 		// target in temp_transform.
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
 			RaycastHit hit;

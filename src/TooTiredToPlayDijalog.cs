@@ -78,6 +78,7 @@ public class TooTiredToPlayDijalog : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
 			RaycastHit hit;
