@@ -73,6 +73,7 @@ public class TopInterfejs : MonoBehaviour
     // klik na dole
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         this.transform_koji_se_animira = dugme;
     }
     
