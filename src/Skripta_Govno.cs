@@ -29,7 +29,7 @@ public class Skripta_Govno : MonoBehaviour {
             {
                 // The raycast reports only the nearest collider, so anything in front of this item
                 // blocks the tap.
-                if (hit.transform == this.transform)
+                if (hit.transform == this.transform && transform.GetChild(0).gameObject.activeSelf)
                 {
                     transform.GetChild(1).gameObject.SetActive(true);
                     transform.GetChild(0).gameObject.SetActive(false);
