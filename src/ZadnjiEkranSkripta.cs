@@ -675,6 +675,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 		tex.LoadImage (fileData);  //..this will auto-resize the texture dimensions.
 		tex.Apply();
 		CombineTextures(predefinisanaTekstura, tex);
+		Destroy(tex);
 		
 	}
 
@@ -719,6 +720,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 		finalna.Apply ();
 		
 		var imageBytes = finalna.EncodeToPNG ();
+		Destroy (finalna);
 		
 		// The composite name has no "Photo0", so the gallery list leaves it out.
 		string filePath = Path.Combine (Application.persistentDataPath + "/My Gu/", DateTime.Now.ToString ("yyyy-MM-dd-HHmmss") + ".igo");
