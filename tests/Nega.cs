@@ -349,6 +349,12 @@ public class Nega : Igra
 		Assert.False(Aktivan("Dijalozi/Songs_Dijalog/Pesma1/Pesmica"));
 		Linija("back");
 		Assert.False(Aktivan("Songs_Dijalog"));
+		// Closed while a song plays, it opens again at the next tap, with the songs stopped.
+		Linija("click dugme_radio");
+		Linija("click Pesma1");
+		Linija("click Dugme_exit");
+		Linija("click dugme_radio");
+		Assert.True(Aktivan("Songs_Dijalog") && !Aktivan("Dijalozi/Songs_Dijalog/Pesma1/Pesmica"));
 		Assert.Empty(Engine.Izuzeci);
 	}
 
@@ -412,6 +418,21 @@ public class Nega : Igra
 		Linija("click dugme_kovcezic");
 		Assert.False(Aktivan("WatchVideoForCoinsDijalog"));
 		Assert.Equal(3, NoviPozivi.Count(p => p == "Video_Reklame()"));
+		Assert.Empty(Engine.Izuzeci);
+	}
+
+	[Fact]
+	public void SwipePrekoLjubimcaPustaAnimacijuVecegPomeraja()
+	{
+		KodLjubimca();
+		// Both axes pass the tap limit on the first frame of the move; the larger one decides.
+		GameObject cilj = new GameObject("Cilj");
+		cilj.transform.position = GameObject.Find("Avatar").transform.position + new Vector3(4f, 6f, 0);
+		Linija("drag Avatar Cilj");
+		Assert.Equal(4, Animacija);
+		cilj.transform.position = GameObject.Find("Avatar").transform.position + new Vector3(-6f, 4f, 0);
+		Linija("drag Avatar Cilj");
+		Assert.Equal(3, Animacija);
 		Assert.Empty(Engine.Izuzeci);
 	}
 
