@@ -114,6 +114,7 @@ public class Bot_interfejs_Spavaca : MonoBehaviour
 
     void Klik_na_dole_na_dugme(Transform dugme)
     {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
 
     }

@@ -187,6 +187,7 @@ public class Save_Games_Ekran : MonoBehaviour {
     }
 
     private void Klik_na_dole_na_dugme(Transform dugme) {
+        pustena_animacija_dugmeta = true;
         transform_koji_se_animira = dugme;
     }
 

@@ -347,6 +347,7 @@ public class Shop_Ekran : MonoBehaviour
 
 	void Klik_na_dole_na_dugme(Transform dugme)
 	{
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira = dugme;
 	}
 

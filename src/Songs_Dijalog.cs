@@ -134,6 +134,7 @@ public class Songs_Dijalog : MonoBehaviour {
 	}
 
 	void Klik_na_dole_na_dugme(Transform dugme){
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira=dugme;
 	}
 	void Close(){

@@ -72,6 +72,7 @@ public class TooTiredToPlayDijalog : MonoBehaviour {
 	}
 
 	void Klik_na_dole_na_dugme(Transform dugme){
+		pustena_animacija_dugmeta = true;
 		transform_koji_se_animira=dugme;
 	}
 	// Update is called once per frame

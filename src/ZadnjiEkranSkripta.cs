@@ -304,6 +304,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
         
         if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit))
