@@ -12,8 +12,8 @@ public class Komunikacija : MonoBehaviour
         // by the copy being destroyed.
         if (Sistem == null)
             Sistem = this;
-        else if ((UnityEngine.Object)Komunikacija.Sistem != (UnityEngine.Object)this)
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+        else if (Komunikacija.Sistem != this)
+            UnityEngine.Object.Destroy(this.gameObject);
 
         StartCoroutine(CekajSekPaOtkaziNotif());
         InitializeNativeAll();
