@@ -1005,11 +1005,11 @@ public class Komunikacija : MonoBehaviour
 	/// </summary>
 	public void LoadujIgruKomunikacijaIos(int indeks_dugmeta)
 	{
-		string @string = PlayerPrefs.GetString("putanjaFajla" + (indeks_dugmeta - 1), "null");
-		Debug.Log("Loaduje fajl : " + @string);
-		if (@string != "null")
+		string putanja = PlayerPrefs.GetString("putanjaFajla" + (indeks_dugmeta - 1), "null");
+		Debug.Log("Loaduje fajl : " + putanja);
+		if (putanja != "null")
 		{
-			this.LoadujIgruUnity(@string);
+			this.LoadujIgruUnity(putanja);
 		}
 	}
 
