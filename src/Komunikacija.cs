@@ -1071,30 +1071,30 @@ public class Komunikacija : MonoBehaviour
 	/// throws IndexOutOfRangeException after nothing has been written. Extra fields are ignored.
 	/// The prices go to cenaSaStorea0 through 7, the same keys HvataCeneSaStora writes.
 	/// </summary>
-	public void Hvata_Cene_Sa_Stora(string sss)
+	public void Hvata_Cene_Sa_Stora(string cene)
 	{
-		string[] array = sss.Split(new string[]
+		string[] array = cene.Split(new string[]
 		{
 			"|"
 		}, StringSplitOptions.None);
-		string str = array[0];
-		string str2 = array[1];
-		string str3 = array[2];
-		string str4 = array[3];
-		string str5 = array[4];
-		string str6 = array[5];
-		string str7 = array[6];
-		string str8 = array[7];
-		string str9 = array[8];
-		PlayerPrefs.SetString("store_valuta", str);
-		PlayerPrefs.SetString("cenaSaStorea0", str2);
-		PlayerPrefs.SetString("cenaSaStorea1", str3);
-		PlayerPrefs.SetString("cenaSaStorea2", str4);
-		PlayerPrefs.SetString("cenaSaStorea3", str5);
-		PlayerPrefs.SetString("cenaSaStorea4", str6);
-		PlayerPrefs.SetString("cenaSaStorea5", str7);
-		PlayerPrefs.SetString("cenaSaStorea6", str8);
-		PlayerPrefs.SetString("cenaSaStorea7", str9);
+		string valuta = array[0];
+		string cena0 = array[1];
+		string cena1 = array[2];
+		string cena2 = array[3];
+		string cena3 = array[4];
+		string cena4 = array[5];
+		string cena5 = array[6];
+		string cena6 = array[7];
+		string cena7 = array[8];
+		PlayerPrefs.SetString("store_valuta", valuta);
+		PlayerPrefs.SetString("cenaSaStorea0", cena0);
+		PlayerPrefs.SetString("cenaSaStorea1", cena1);
+		PlayerPrefs.SetString("cenaSaStorea2", cena2);
+		PlayerPrefs.SetString("cenaSaStorea3", cena3);
+		PlayerPrefs.SetString("cenaSaStorea4", cena4);
+		PlayerPrefs.SetString("cenaSaStorea5", cena5);
+		PlayerPrefs.SetString("cenaSaStorea6", cena6);
+		PlayerPrefs.SetString("cenaSaStorea7", cena7);
 		if (Application.loadedLevel == 1)
 		{
 			this.Osvezi_Shop();
