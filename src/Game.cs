@@ -177,16 +177,15 @@ public class Game: MonoBehaviour {
 	/// </summary>
 	public void Zakazi_notifikaciju_(string tekst_notifikacije, int vreme_notifikacije, int EclId)
 	{
-		int odbrojano_vreme = vreme_notifikacije; 
 		// A delay of zero or less schedules nothing.
-		if(odbrojano_vreme>0)
+		if(vreme_notifikacije>0)
 		{
 			using(var javaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))//neki paket
 			{
 				using(var activity = javaClass.GetStatic<AndroidJavaObject>("currentActivity"))//glavna aktivnost
 				{
 					//kao da zovemo funkciju iz glavne aktivnosti
-					activity.Call("_Zakazi_notifikaciju",tekst_notifikacije, odbrojano_vreme, EclId);
+					activity.Call("_Zakazi_notifikaciju",tekst_notifikacije, vreme_notifikacije, EclId);
 				}
 			}
 			
