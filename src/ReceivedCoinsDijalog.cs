@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows coins received; closing it is what actually adds them.
+/// Shows coins received; they are saved already, and closing it shows them in the balance.
 /// </summary>
 public class ReceivedCoinsDijalog : MonoBehaviour {
 
@@ -30,7 +30,7 @@ public class ReceivedCoinsDijalog : MonoBehaviour {
 	
 	void Close()
 	{
-		// Coins are added only when the dialog closes, so hiding it another way skips this.
+		// The shown balance is refreshed only when the dialog closes, so hiding it another way skips this.
 		Komunikacija.Sistem.StvarnoDodaj();
 		gameObject.SetActive(false);
 		
@@ -95,7 +95,7 @@ public class ReceivedCoinsDijalog : MonoBehaviour {
 					Close();
 				}
 				
-				// This button also only closes, so both buttons add the coins.
+				// This button also only closes, so both buttons refresh the balance.
 				if(raycastHit.transform==dugme_Go_to_shop && raycastHit.transform==temp_transform) 
 				{					
 					Zvuci.mZvuci.Pusti_Zvuk_8_();       //sve dugme jednaki zvuk Zvuk_8					
