@@ -212,7 +212,7 @@ public class Game: MonoBehaviour {
 
 	public void LoadujMiniGamesReklamu()
 	{
-		// The Java method name differs from this C# name, so renaming either side breaks the call.
+		// The Java method is named differently from this C# method.
 		Android_Funkcija_Simple ("LoadujInterstitialMiniGames");
 	}
 
