@@ -31,20 +31,20 @@ public class Songs_Dijalog : MonoBehaviour {
 		// odredi koje koju pesmu da pustis
 		if (indeks_pustene_pesme == -1) {
 			indeks_pustene_pesme = -1;
-			int brojUsvakojSupiObecnicapesmapokojojpesmisupesme = 4;
+			int brojPesama = 4;
 			for (int i = 0; i < Dugmici.Length; i++) {
 				// Indices 0 to 4 stay active here. The loop further down then hides index 4 and
 				// above.
-				if (i > brojUsvakojSupiObecnicapesmapokojojpesmisupesme)
+				if (i > brojPesama)
 					Dugmici [i].SetActive (false);
 				else
 					Dugmici [i].SetActive (true);
 			}
 			// Postavi sve tekstove trajanja pesama
-			float[] trajanjapesama = new float[brojUsvakojSupiObecnicapesmapokojojpesmisupesme];
+			float[] trajanjapesama = new float[brojPesama];
 			// Only the first four songs get a duration text, so pesmice must hold at least four
 			// clips. Seconds are not zero-padded: a 125.7 s clip shows as 2:5.
-			for (int i = 0; i < brojUsvakojSupiObecnicapesmapokojojpesmisupesme; i++) {
+			for (int i = 0; i < brojPesama; i++) {
 				trajanjapesama [i] = pesmice [i].clip.length;
 				int minuta = (int)trajanjapesama [i] / 60;
 				int sekunda = (int)trajanjapesama [i] - minuta * 60;
@@ -52,7 +52,7 @@ public class Songs_Dijalog : MonoBehaviour {
 			}
 
 			// Tekstovi i objekti iskljuceni
-			for (int i = brojUsvakojSupiObecnicapesmapokojojpesmisupesme; i < Dugmici.Length; i++) {
+			for (int i = brojPesama; i < Dugmici.Length; i++) {
 				Tekstovi_on [i].gameObject.SetActive (false);
 				Tekstovi_off [i].gameObject.SetActive (false);
 				Tekstovi_trajanja [i].gameObject.SetActive (false);
@@ -64,16 +64,16 @@ public class Songs_Dijalog : MonoBehaviour {
 		} else {
 			// Reset first so that Deaktiviraj_Sve below leaves no song marked as playing.
 			indeks_pustene_pesme = -1;
-			int brojUsvakojSupiObecnicapesmapokojojpesmisupesme = 4;
+			int brojPesama = 4;
 			for (int i = 0; i < Dugmici.Length; i++) {
-				if (i > brojUsvakojSupiObecnicapesmapokojojpesmisupesme)
+				if (i > brojPesama)
 					Dugmici [i].SetActive (false);
 				else
 					Dugmici [i].SetActive (true);
 			}
 			// Postavi sve tekstove trajanja pesama
-			float[] trajanjapesama = new float[brojUsvakojSupiObecnicapesmapokojojpesmisupesme];
-			for (int i = 0; i < brojUsvakojSupiObecnicapesmapokojojpesmisupesme; i++) {
+			float[] trajanjapesama = new float[brojPesama];
+			for (int i = 0; i < brojPesama; i++) {
 				trajanjapesama [i] = pesmice [i].clip.length;
 				int minuta = (int)trajanjapesama [i] / 60;
 				int sekunda = (int)trajanjapesama [i] - minuta * 60;
@@ -81,7 +81,7 @@ public class Songs_Dijalog : MonoBehaviour {
 			}
 
 			// Tekstovi i objekti iskljuceni
-			for (int i = brojUsvakojSupiObecnicapesmapokojojpesmisupesme; i < Dugmici.Length; i++) {
+			for (int i = brojPesama; i < Dugmici.Length; i++) {
 				Tekstovi_on [i].gameObject.SetActive (false);
 				Tekstovi_off [i].gameObject.SetActive (false);
 				Tekstovi_trajanja [i].gameObject.SetActive (false);
