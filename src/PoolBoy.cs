@@ -14,7 +14,7 @@ public class PoolBoy : MonoBehaviour {
 			// Handing out takes the object off the pool, so the next call sees one fewer child.
 			Postavi_Aktiviraj_i_Odparentuj(pozicija);
 		} else {
-			GameObject objekat = (GameObject)Instantiate(prefab_objekta);
+			GameObject objekat = Instantiate(prefab_objekta);
 			// Parenting the new object first makes it GetChild(0), so the shared helper below
 			// works on it.
 			objekat.GetComponent<Transform>().parent = transform;
@@ -46,7 +46,7 @@ public class PoolBoy : MonoBehaviour {
 			return objekat;
 			
 		} else {
-			GameObject objekat = (GameObject)Instantiate(prefab_objekta);
+			GameObject objekat = Instantiate(prefab_objekta);
 			
 			objekat.GetComponent<Transform>().GetComponent<PoolKapUMoru>().pool_iz_koga_potice = transform;
 			objekat.GetComponent<Transform>().GetComponent<PoolKapUMoru>().osnovna_pozicija = new Vector3(-200F,-200F,0);
@@ -88,7 +88,7 @@ public class PoolBoy : MonoBehaviour {
 			AkoImaDecuAktivirajINjih ();
 			transform.GetChild (0).parent = t;
 		} else {
-			GameObject objekat = (GameObject)Instantiate(prefab_objekta);
+			GameObject objekat = Instantiate(prefab_objekta);
 			objekat.GetComponent<Transform>().parent = transform;
 			objekat.GetComponent<Transform>().GetComponent<PoolKapUMoru>().pool_iz_koga_potice = transform;
 			objekat.GetComponent<Transform>().GetComponent<PoolKapUMoru>().osnovna_pozicija = new Vector3(-200F,-200F,0);
