@@ -235,7 +235,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.5f);
 		novcic_zvuk.Play();
-		GameObject z = Instantiate(zvezdice) as GameObject;
+		GameObject z = Instantiate(zvezdice);
 		z.transform.position = novcic.transform.GetChild(0).transform.position;
 		z.GetComponent<KretanjeZvezdica>().target = coinHUDicon.transform.position;
 		novcic.SetActive(false);
