@@ -210,7 +210,7 @@ public class Galavana : MonoBehaviour {
 					Kliknuto = true;
 					DugmeOK.SetActive(false);
 					// OK moves up one row (1.98 units) to sit beside the next guess row.
-					DugmeOK.transform.localPosition= new Vector3(-3.06f, -1.3f+1.98f*(indekslinija+1), 0);
+					DugmeOK.transform.localPosition= new Vector3(-3.06f, -1.3f+razlikavelikay*(indekslinija+1), 0);
 					KrajLinije();
 
                     GameObject.Find("ZvuciMaster").SendMessage("PustiZvuk", 3); //zvuk
