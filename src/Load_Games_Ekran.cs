@@ -114,15 +114,15 @@ public class Load_Games_Ekran : MonoBehaviour
     {
         PodaciOSaveovima p = new PodaciOSaveovima();
         // Expects at least five '|'-separated fields: device name, level, coins, save time, slot.
-        string[] cetiri_podatka = s.Split('|');
-        p._ime_uredjaja = cetiri_podatka[0];
-        p._level = cetiri_podatka[1];
-        p._kolicina_novcica = cetiri_podatka[2];
-        p._vreme_save_a = cetiri_podatka[3];
+        string[] s_elementi = s.Split('|');
+        p._ime_uredjaja = s_elementi[0];
+        p._level = s_elementi[1];
+        p._kolicina_novcica = s_elementi[2];
+        p._vreme_save_a = s_elementi[3];
 
         // The fifth field is the save slot and must parse as an integer from 0 to 9. A repeated
         // slot overwrites the earlier entry.
-        int indeks_ = Convert.ToInt32(cetiri_podatka[4]);
+        int indeks_ = Convert.ToInt32(s_elementi[4]);
 
         niz_podataka[indeks_] = p;
     }
