@@ -103,7 +103,7 @@ public class Mikrofon_2D_pet : MonoBehaviour
         // With no microphone there is nothing to record, so recording is not started.
         if (Microphone.devices.Length == 0)
             return;
-        selectedDevice = Microphone.devices[0].ToString();
+        selectedDevice = Microphone.devices[0];
         GetMicCaps();
         vremePaljenja = Time.time;
         StartMicrophone();
