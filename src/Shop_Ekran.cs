@@ -87,8 +87,8 @@ public class Shop_Ekran : MonoBehaviour
 
 	public void Proveri_Dugmice_i_Podesi()
 	{
-		bool toples_show_and_ces = false;
-		bool toples_show_and_ces_single = false;
+		bool special_offer_2_active = false;
+		bool special_offer_1_active = false;
 
 		// With the offer holder active, players above level 15 get dugmici[1] and the rest get
 		// dugmici[0]; with it inactive, both are hidden.
@@ -96,15 +96,15 @@ public class Shop_Ekran : MonoBehaviour
 		{
 			if (Leveli_Glavna.trenutni_nivo > 15)
 			{
-				toples_show_and_ces = true;
+				special_offer_2_active = true;
 			}
 			else
 			{
-				toples_show_and_ces_single = true;
+				special_offer_1_active = true;
 			}
 		}
 
-		if (toples_show_and_ces)
+		if (special_offer_2_active)
 		{
 			dugmici[1].gameObject.SetActive(true);
 			dugmici[0].gameObject.SetActive(false);
@@ -112,11 +112,11 @@ public class Shop_Ekran : MonoBehaviour
 		else
 		{
 			dugmici[1].gameObject.SetActive(false);
-			if (toples_show_and_ces_single)
+			if (special_offer_1_active)
 				dugmici[0].gameObject.SetActive(true);
 		}
 
-		if (!toples_show_and_ces && !toples_show_and_ces_single)
+		if (!special_offer_2_active && !special_offer_1_active)
 		{
 			dugmici[0].gameObject.SetActive(false);
 			dugmici[1].gameObject.SetActive(false);
