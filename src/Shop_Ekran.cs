@@ -31,7 +31,7 @@ public class Shop_Ekran : MonoBehaviour
 		lok_pozicije_dugmici = new Vector3[dugmici.Length];
 		for (int i = 0; i < lok_pozicije_dugmici.Length; i++)
 		{
-			lok_pozicije_dugmici[i] = new Vector3(0, 2.5f - (float)i, 0);
+			lok_pozicije_dugmici[i] = new Vector3(0, 2.5f - i, 0);
 		}
 	}
 
