@@ -36,7 +36,7 @@ public class Podesavanja : MonoBehaviour {
 		
 		
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-		Application.targetFrameRate = (int)300;
+		Application.targetFrameRate = 300;
 
 		// A missing key is written with its default so later reads find it; any stored value other
 		// than 1 counts as off.
