@@ -116,20 +116,20 @@ public class Podesavanja : MonoBehaviour {
 		
 		// Height over width, so a portrait 1080x1920 screen gives 1.777 and a landscape screen
 		// always falls to bucket 5.
-		float ff=((float)y / (float)x);
-		if (ff > 1.71f) {
+		float aspect_ratio=((float)y / (float)x);
+		if (aspect_ratio > 1.71f) {
 						varijanta_aspect_ratia = 1;
 				}
 		
-		else if (ff > 1.61f) { 
+		else if (aspect_ratio > 1.61f) { 
 			varijanta_aspect_ratia=2;
 		} 
 
-		else if (ff > 1.51f) {
+		else if (aspect_ratio > 1.51f) {
 			varijanta_aspect_ratia=3;
 		} 
 		
-		else if (ff > 1.41f) {
+		else if (aspect_ratio > 1.41f) {
 			varijanta_aspect_ratia=4;
 		} 
 		
