@@ -8,7 +8,7 @@ public class Menadzer_Podataka : MonoBehaviour {
 	bool animacija_novcici;
 	int indeks_;
 	float korak = 0.025f;
-	int[] random_niz = new int[20];
+	int[] niz_medjuvrednosti_novcica = new int[20];
 	public TextMesh[] niz_tekstova_za_balans_novcica;
 	int broj_novcica;
 
@@ -473,12 +473,12 @@ public class Menadzer_Podataka : MonoBehaviour {
 			if (vreme < Time.time) {
 				vreme = Time.time + korak;
 				for (int i = 0; i < niz_tekstova_za_balans_novcica.Length; i++) {
-					niz_tekstova_za_balans_novcica [i].text = random_niz [indeks_].ToString();
+					niz_tekstova_za_balans_novcica [i].text = niz_medjuvrednosti_novcica [indeks_].ToString();
 				}
 				indeks_++;
 				// The stored balance replaces the last step so rounding in the steps never leaves
 				// a wrong number on screen.
-				if (indeks_ == random_niz.Length) {
+				if (indeks_ == niz_medjuvrednosti_novcica.Length) {
 					for (int i = 0; i < niz_tekstova_za_balans_novcica.Length; i++) {
 						niz_tekstova_za_balans_novcica [i].text = broj_novcica.ToString();
 					}
@@ -524,11 +524,11 @@ public class Menadzer_Podataka : MonoBehaviour {
 		if (razlika > 10 || razlika < -10) {
 			// Integer division spreads the change over 20 steps; from 1000 to 700 the difference
 			// is 300, the step 15, and the values run 985, 970 and on to 700.
-			int increment_razlike = razlika / random_niz.Length;
+			int increment_razlike = razlika / niz_medjuvrednosti_novcica.Length;
 
 			razlika = increment_razlike;
-			for (int i = 0; i < random_niz.Length; i++) {
-				random_niz [i] = staro_stanje_novcica - razlika;
+			for (int i = 0; i < niz_medjuvrednosti_novcica.Length; i++) {
+				niz_medjuvrednosti_novcica [i] = staro_stanje_novcica - razlika;
 				razlika = razlika + increment_razlike;
 			}
 			indeks_ = 0;
