@@ -113,7 +113,7 @@ public class Level_up_Ekran : MonoBehaviour {
         Dugme_3.GetChild(1).GetChild(1).gameObject.SetActive(true);
         Dugme_3.GetChild(1).GetChild(2).gameObject.SetActive(true);
 
-        int jedner = Leveli_Glavna.trenutni_nivo;
+        int trenutni_nivo = Leveli_Glavna.trenutni_nivo;
         int indeks_indeksa = 0;
         for (int i = 0; i < kategorija_koja_se_otkljucava.Length; i++)
         {
@@ -128,7 +128,7 @@ public class Level_up_Ekran : MonoBehaviour {
             { // proverava se element samo ako nema subkategorije u sebi
                 for (int j = 0; j < Dress_skripta.niz_kategorija[i].niz_elemenata.Length; j++)
                 {
-                    if (Dress_skripta.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava == jedner) // ovde se dodaju kategorije koje se otkljucavaju
+                    if (Dress_skripta.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava == trenutni_nivo) // ovde se dodaju kategorije koje se otkljucavaju
                     {
                         // Only the second slot is checked: when category 318 would land at index
                         // 1, its element is skipped, so it can never share the screen with the
@@ -215,7 +215,7 @@ public class Level_up_Ekran : MonoBehaviour {
                  {
                     for (int i = 0; i < Prodavnica_Hrane_skripta.kategorije_[k].itemi.Length; i++)
                     {
-                        if (Prodavnica_Hrane_skripta.kategorije_[k].itemi[i].nivo_na_kome_se_otkljucava == jedner) 
+                        if (Prodavnica_Hrane_skripta.kategorije_[k].itemi[i].nivo_na_kome_se_otkljucava == trenutni_nivo) 
                         {
                             // Food items sit 0.3 units lower than the slot parent. Only child 0 is
                             // moved to the dialog layer, so the item is expected to be the
