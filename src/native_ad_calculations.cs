@@ -19,7 +19,7 @@ public class native_ad_calculations : MonoBehaviour {
     public GameObject adChoiceBtn;
     public Transform nativeInterstitialKontroler;
 
-    BoxCollider temp;
+    BoxCollider blockingCollider;
 
     private bool setBounds;
     // Use this for initialization
@@ -40,18 +40,18 @@ public class native_ad_calculations : MonoBehaviour {
         // pauses.
         Invoke("PodesiTimeSkale", 0.1f);
 
-        if (temp != null)
+        if (blockingCollider != null)
         {
-            Destroy(temp);
+            Destroy(blockingCollider);
         }
         // A collider placed just past the near clip plane takes raycasts, so taps do not reach
         // objects behind the overlay. Any earlier collider is destroyed first so that only one
         // exists.
-        temp = Camera.main.gameObject.AddComponent<BoxCollider>();
+        blockingCollider = Camera.main.gameObject.AddComponent<BoxCollider>();
         // Its width and height are 2 × orthographicSize. That covers the full view height and, for
         // portrait, the width too.
-        temp.size = new Vector3(Camera.main.orthographicSize * 2, Camera.main.orthographicSize * 2, 0.1f);
-        temp.center = new Vector3(0, 0, Camera.main.nearClipPlane + 0.1f);
+        blockingCollider.size = new Vector3(Camera.main.orthographicSize * 2, Camera.main.orthographicSize * 2, 0.1f);
+        blockingCollider.center = new Vector3(0, 0, Camera.main.nearClipPlane + 0.1f);
 
         // SviranjeSoba reads this flag to ignore back while the overlay is up.
         Podesavanja.NativeInterstitialOn = true;
@@ -70,7 +70,7 @@ public class native_ad_calculations : MonoBehaviour {
         SceneManager.sceneLoaded -= OnSceneLoaded;
         CancelInvoke("PodesiTimeSkale");
 
-        Destroy(temp);
+        Destroy(blockingCollider);
         // Time is started again here even if the delayed pause never ran.
         Time.timeScale = 1;
     }
@@ -81,13 +81,13 @@ public class native_ad_calculations : MonoBehaviour {
     /// </summary>
     private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
-        if (temp != null)
+        if (blockingCollider != null)
         {
-            Destroy(temp);
+            Destroy(blockingCollider);
         }
-        temp = Camera.main.gameObject.AddComponent<BoxCollider>();
-        temp.size = new Vector3(Camera.main.orthographicSize * 2, Camera.main.orthographicSize * 2, 0.1f);
-        temp.center = new Vector3(0, 0, Camera.main.nearClipPlane + 0.1f);
+        blockingCollider = Camera.main.gameObject.AddComponent<BoxCollider>();
+        blockingCollider.size = new Vector3(Camera.main.orthographicSize * 2, Camera.main.orthographicSize * 2, 0.1f);
+        blockingCollider.center = new Vector3(0, 0, Camera.main.nearClipPlane + 0.1f);
 
     }
     
