@@ -167,15 +167,15 @@ public class native_ad_calculations : MonoBehaviour {
 
     void setNativeAdBounds()
     {
-        float screenMaxScreen = 1536;
+        float screenMaxWidth = 1536;
         float screenScaler = 642.0f;
         // The limit ratio is 1536 / 642 ≈ 2.39. A narrower image is fitted to height 642, e.g. an
         // aspect of 1.91 gives 1226 × 642. A wider one is fitted to width 1536, e.g. an aspect of
         // 3 gives 1536 × 512.
-        float mainScreenScaler = screenMaxScreen / screenScaler;
+        float mainScreenScaler = screenMaxWidth / screenScaler;
         float adAspect = (float)NativeInterstitialController.NIControl.textureNativeInterstitialFullscreen.width / (float)NativeInterstitialController.NIControl.textureNativeInterstitialFullscreen.height;
 
-        float usedHeigth = 642f;
+        float usedHeigth = screenScaler;
 
         if (adAspect < mainScreenScaler)
         {
@@ -185,8 +185,8 @@ public class native_ad_calculations : MonoBehaviour {
         }
         else
         {
-            int adHeight = (int)(screenMaxScreen / adAspect);
-            native_ad_largeImage.GetComponent<RectTransform>().sizeDelta = new Vector2(screenMaxScreen, adHeight);
+            int adHeight = (int)(screenMaxWidth / adAspect);
+            native_ad_largeImage.GetComponent<RectTransform>().sizeDelta = new Vector2(screenMaxWidth, adHeight);
             usedHeigth = adHeight;
         }
 
