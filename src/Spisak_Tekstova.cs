@@ -198,7 +198,7 @@ public class Spisak_Tekstova : MonoBehaviour
         float[] velicine_teksta = new float[xmldoc.FirstChild.ChildNodes.Count];
         float[] offseti_x = new float[xmldoc.FirstChild.ChildNodes.Count];
         float[] offseti_y = new float[xmldoc.FirstChild.ChildNodes.Count];
-        float[] lu_break = new float[xmldoc.FirstChild.ChildNodes.Count];
+        float[] line_breakovi = new float[xmldoc.FirstChild.ChildNodes.Count];
 
         // Base scale and position are captured only once, so repeated language switches scale from
         // the originals, not from the last result (1.2 then 0.9 gives 0.9, not 1.08).
@@ -223,7 +223,7 @@ public class Spisak_Tekstova : MonoBehaviour
             velicine_teksta[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
             offseti_x[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[1].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
             offseti_y[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[2].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
-            lu_break[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[3].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
+            line_breakovi[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[3].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
         }
 
         for (int i = 0; i < tekstovi.Length; i++)
@@ -255,7 +255,7 @@ public class Spisak_Tekstova : MonoBehaviour
                 tekstovi[i].offset_x = offseti_x[tekstovi[i].redni_broj_u_xml_u];
                 tekstovi[i].offset_y = offseti_y[tekstovi[i].redni_broj_u_xml_u];
 
-                tekstovi[i].line_break = lu_break[tekstovi[i].redni_broj_u_xml_u];
+                tekstovi[i].line_break = line_breakovi[tekstovi[i].redni_broj_u_xml_u];
 
                 // The file's size value multiplies the base scale uniformly; 0.8 on a base of
                 // (2,2,1) gives (1.6,1.6,0.8).
