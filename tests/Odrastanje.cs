@@ -41,7 +41,7 @@ public class Odrastanje : Igra
 		Linija("click Quit");
 		Linija("wait 0.1");
 		Assert.Equal(1, Application.loadedLevel);
-		// What the mini-game's pause screen threw is not this issue's.
+		// What the mini-game's pause screen threw is not what these tests look at.
 		Engine.Izuzeci.Clear();
 	}
 
