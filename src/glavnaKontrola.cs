@@ -214,13 +214,13 @@ public class glavnaKontrola : MonoBehaviour
 					
 					BrojSakupljenihNovcicaTXT.text = brojNovcica.ToString ();
 					
-					int untilNextAd;
+					int stariBrojNovcica;
 					// The round's coins are added to the saved total here; Quit adds them only
 					// when this has not run, so they are never counted twice.
-					untilNextAd = PlayerPrefs.GetInt ("dodati_novcici_");
-					Debug.Log ("Stari Broj Novcica je " + untilNextAd);
+					stariBrojNovcica = PlayerPrefs.GetInt ("dodati_novcici_");
+					Debug.Log ("Stari Broj Novcica je " + stariBrojNovcica);
 					
-					int noviUkupanBrojNovcica = untilNextAd + brojNovcica;
+					int noviUkupanBrojNovcica = stariBrojNovcica + brojNovcica;
 					Debug.Log ("Ukupan broj Novcica je " + noviUkupanBrojNovcica);
 					
 					PlayerPrefs.SetInt ("dodati_novcici_", noviUkupanBrojNovcica);
@@ -352,11 +352,11 @@ public class glavnaKontrola : MonoBehaviour
 							kontrolaEkrana.izIgrica = true;
 
 							if (!upalioKraj) {
-								int untilNextAd;
-								untilNextAd = PlayerPrefs.GetInt ("dodati_novcici_");
-								Debug.Log ("Stari Broj Novcica je " + untilNextAd);
+								int stariBrojNovcica;
+								stariBrojNovcica = PlayerPrefs.GetInt ("dodati_novcici_");
+								Debug.Log ("Stari Broj Novcica je " + stariBrojNovcica);
 	
-								int noviUkupanBrojNovcica = untilNextAd + brojNovcica;
+								int noviUkupanBrojNovcica = stariBrojNovcica + brojNovcica;
 								Debug.Log ("Ukupan broj Novcica je " + noviUkupanBrojNovcica);
 	
 								PlayerPrefs.SetInt ("dodati_novcici_", noviUkupanBrojNovcica);
