@@ -122,10 +122,10 @@ public class SviranjeSoba : MonoBehaviour {
                 {
                     //na taj prst pritisnia nota pomNote<-nota
                     
-                    int noteStr = int.Parse(rez.Substring(4));
-                    pomNote[currentId] = noteStr; 
+                    int nota = int.Parse(rez.Substring(4));
+                    pomNote[currentId] = nota; 
 
-                    PustiNotu(noteStr);
+                    PustiNotu(nota);
                 }
 
                 else if (rez == "CloseSviranjeDuggme")
@@ -139,13 +139,13 @@ public class SviranjeSoba : MonoBehaviour {
                 if (rez.Contains("Nota"))
                 {
                     //na taj prst pritisnia nota pomNote<-nota
-                    int noteStr = int.Parse(rez.Substring(4));
+                    int nota = int.Parse(rez.Substring(4));
                     // A sliding finger replays only when it reaches a different key, so holding
                     // still on one key never retriggers it.
-                    if (pomNote[currentId] != noteStr)
+                    if (pomNote[currentId] != nota)
                     {
-                        pomNote[currentId] = noteStr;
-                        PustiNotu(noteStr);
+                        pomNote[currentId] = nota;
+                        PustiNotu(nota);
                     }
 
                 }
