@@ -52,17 +52,13 @@ public class EnergyKontroler : MonoBehaviour {
     void Awake()
     {
         inicijalizacija = true;
-        int energijaDnevna = PlayerPrefs.GetInt("EnergijaSobaIgra", 25); // default vrednost
-        energijaDnevnaSoba = energijaDnevna;
+        energijaDnevnaSoba = PlayerPrefs.GetInt("EnergijaSobaIgra", 25); // default vrednost
 
-        int energijaKuhinja = PlayerPrefs.GetInt("EnergijaKuhinja", 55); // default vrednost
-        energijaKuhinjaSoba = energijaKuhinja;
+        energijaKuhinjaSoba = PlayerPrefs.GetInt("EnergijaKuhinja", 55); // default vrednost
 
-        int energijaKupatilo = PlayerPrefs.GetInt("EnergijaKupatilo", 65); // default vrednost
-        energijaKupatiloSoba = energijaKupatilo;
+        energijaKupatiloSoba = PlayerPrefs.GetInt("EnergijaKupatilo", 65); // default vrednost
 
-        int energijaSpavaca = PlayerPrefs.GetInt("EnergijaSpavacaSoba", 85); // default vrednost
-        energijaSpavacaSoba = energijaSpavaca;
+        energijaSpavacaSoba = PlayerPrefs.GetInt("EnergijaSpavacaSoba", 85); // default vrednost
     }
     void Start()
     {
@@ -625,7 +621,7 @@ public class EnergyKontroler : MonoBehaviour {
 
         System.DateTime sada = System.DateTime.Now;
 
-        temp = System.Convert.ToInt64(System.DateTime.Now.ToBinary().ToString());
+        temp = System.DateTime.Now.ToBinary();
 
         // The exit time is stored as DateTime.ToBinary text. A stored value that does not parse as
         // a long makes Convert.ToInt64 throw here.
