@@ -1004,8 +1004,8 @@ public class EnergyKontroler : MonoBehaviour {
     /// <summary>
     /// Only the need that will empty first gets a reminder. Time to empty is points times the drain
     /// seconds. The mixed &lt; and &lt;= comparisons settle ties, with sleep taking precedence.
-    /// Some ties can match no branch, for example fun and food equal and both lowest below sleep
-    /// and hygiene.
+    /// Every tie matches one branch: fun and food equal and both lowest below sleep and hygiene,
+    /// for example, goes to food.
     /// </summary>
     void ZakaziNotifikacije() // zakazuje podsetnik za potrebu koja ce prva da se isprazni
     {
