@@ -655,7 +655,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 		float aspekt = (float)predefinisanaTekstura.height/ (float) predefinisanaTekstura.width;
 		float novaVisinaSvuDa =  aspekt * (float)novaSirina;
 		
-		if(predefinisanaTekstura.width != (int)novaSirina)
+		if(predefinisanaTekstura.width != novaSirina)
 		{
             Debug.Log("skalira predefinisanu");
 			TextureScale.Bilinear(predefinisanaTekstura, novaSirina, (int)novaVisinaSvuDa);
