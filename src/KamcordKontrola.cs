@@ -73,7 +73,7 @@ public class KamcordKontrola : MonoBehaviour {
 		if (PlayerPrefs.GetString("setovan_jezik")=="Engleski"){
 			// Random.Range with int bounds excludes the max, so the index stays within
 			// 0..Length-1.
-			string nazivKlipa=NaziviKlipova[Random.Range(0,NaziviKlipova.Length)].ToString();
+			string nazivKlipa=NaziviKlipova[Random.Range(0,NaziviKlipova.Length)];
 			
 			Debug.Log("Metadata koja se setuje za Engleski je : "+nazivKlipa);
 		}
