@@ -47,7 +47,7 @@ public class Settings_Ekran : MonoBehaviour
 	/// </summary>
 	void ProveraGPSJelLogovan()
 	{
-		Proveri_Restore_Purchase();
+		Postavi_Dugmice_Save_Load();
 		tekst_Gplus_sign_out.SetActive(_gplayskripta.JelLogovan());
 		tekst_Gplus_sign_in.SetActive(!_gplayskripta.JelLogovan());
 	}
@@ -132,7 +132,7 @@ public class Settings_Ekran : MonoBehaviour
 		}
 	}
 
-	public void Proveri_Restore_Purchase()
+	public void Postavi_Dugmice_Save_Load()
 	{
 		// Save and Load are always placed at these fixed local positions, one unit apart, whatever
 		// the sign-in state.
