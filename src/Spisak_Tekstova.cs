@@ -220,10 +220,10 @@ public class Spisak_Tekstova : MonoBehaviour
             // Attributes are read by position, so each entry needs at least four in order: size, x
             // offset, y offset, line spacing. Invariant culture keeps "1.5" valid on comma-decimal
             // devices.
-            velicine_teksta[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
-            offseti_x[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[1].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
-            offseti_y[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[2].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
-            line_breakovi[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[3].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture));
+            velicine_teksta[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[0].Value, System.Globalization.CultureInfo.InvariantCulture));
+            offseti_x[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[1].Value, System.Globalization.CultureInfo.InvariantCulture));
+            offseti_y[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[2].Value, System.Globalization.CultureInfo.InvariantCulture));
+            line_breakovi[i] = (float.Parse(mainnode.ChildNodes.Item(i).Attributes[3].Value, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         for (int i = 0; i < tekstovi.Length; i++)
